@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Scrolls the card strip by one card each time a side draws a new card, wrapping the front card to
+/// the back.
+/// </summary>
+public class BattleCardFlow : MonoBehaviour
+{
+    public Transform Cardlist;
+    public BattleCardSlot[] ImageList;
+    public bool RL;
+
+    public void InitCardList(int[] CardList)
+    {
+        for(int i = 0; i < CardList.Length; i ++)
+        {
+            ImageList[i].SetCardIndex(CardList[i]);
+            ImageList[i].OnRefreshInfo();
+        }
+    }
+
+    public void ChangeCard()
+    {
+        if(RL)
+        {
+            // RL selects the scroll direction so each side's strip moves its own way.
+            Cardlist.transform.position += Vector3.right * 100f;
+        }
+        else
+        {
+            Cardlist.transform.position += Vector3.left * 100f;
+        }
+        //맨앞 데이터 백업
+        Sprite img = ImageList[0].image.sprite;
+        Sprite typeimg = ImageList[0].Typeimage.sprite;
+        string text = ImageList[0].GradeText.text;
+        Color Color = ImageList[0].GradeText.color;
+        for( int i = 1; i < ImageList.Length; i++)
+        {
+            //현재 리스트 값을 하나씩 앞으로
+            ImageList[i - 1].image.sprite = ImageList[i].image.sprite;
+            ImageList[i - 1].Typeimage.sprite = ImageList[i].Typeimage.sprite;
+            ImageList[i - 1].GradeText.text = ImageList[i].GradeText.text;
+            Image Frame = ImageList[i - 1].Frameimage;
+            Color value = ImageList[i].GradeText.color;
+            ImageList[i - 1].GradeText.color = value;
+            Frame.color = value;
+
+        }
+        // 맨 앞에 대기 맨앞카드로 넣음
+        ImageList[7].image.sprite = img;
+        ImageList[7].Typeimage.sprite = typeimg;
+        ImageList[7].GradeText.text = text;
+        Image Frame2 = ImageList[7].Frameimage;
+        Color value2 = Color;
+        ImageList[7].GradeText.color = value2;
+        Frame2.color = value2;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DayPlayReward : MonoBehaviour
+{
+
+    void Start ()
+    {
+	
+	}
+	
+	void Update ()
+    {
+	
+	}
+}
