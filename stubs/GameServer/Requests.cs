@@ -273,20 +273,13 @@ namespace GameServer
         {
             int code = msg.pop_int32();
             User user = UserOf(session);
-            // 3367: the rewarded ad; the others: the gem products of InAppPurchaser. No reply.
-            switch (code)
+            // 3367: the rewarded ad. The store's gem codes are not credited: no purchase is paid here.
+            if (code != 3367)
             {
-                case 3367: user.Gold += 16; break;
-                case 771: user.Gem += 80; break;
-                case 7732: user.Gem += 500; break;
-                case 7273: user.Gem += 1200; break;
-                case 7743: user.Gem += 2500; break;
-                case 7751: user.Gem += 6500; break;
-                case 7759: user.Gem += 14000; break;
-                default:
-                    Log(from + " code " + code + ": unknown, ignored");
-                    return;
+                Log(from + " code " + code + ": not credited");
+                return;
             }
+            user.Gold += 16;
             Log(from + " code " + code + ": gold " + user.Gold + ", gem " + user.Gem);
         }
 
