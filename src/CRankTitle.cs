@@ -609,10 +609,18 @@ public class CRankTitle : MonoBehaviour
 
     public void SAVE_USERDATA_REQ()
     {
+        CPacket msg = CPacket.create((short)PROTOCOL.SAVE_USERDATA_REQ);
+        msg.push(SecurityPlayerPrefs.GetInt("SN", 0));
+        msg.push(DataManager.current.GetInt("SPrice"));
+        network_manager.send(msg);
     }
 
     public void SAVE_LOADDATA_REQ(int code)
     {
+        CPacket msg = CPacket.create((short)PROTOCOL.SAVE_LOADDATA_REQ);
+        msg.push(SecurityPlayerPrefs.GetInt("SN", 0));
+        msg.push(code);
+        network_manager.send(msg);
     }
 
     private void OnApplicationPause(bool pause)
