@@ -1,0 +1,21 @@
+// Stand-in for the Unity Ads package: UnityEngine.Advertisements. The default placements are always
+// ready and every ad is watched to the end at once.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
+    }
+
+    public static class Advertisement
+    {
+        public static bool IsReady(string placementId) => placementId == "video" || placementId == "rewardedVideo";
+
+        public static void Show(string placementId, ShowOptions showOptions) =>
+            showOptions?.resultCallback?.Invoke(IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed);
+    }
+}
