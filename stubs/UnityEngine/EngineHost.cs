@@ -67,7 +67,7 @@ namespace UnityEngine
                 DestroyNow(obj);
             }
             Purge();
-            if (pendingScene >= 0) LoadPendingScene();
+            if (pendingScene >= 0 && loadOps.All(op => Time.clock - op.startedAt + Epsilon >= AsyncOperation.LoadSeconds)) LoadPendingScene();
             keysDown.Clear();
         }
 
@@ -219,7 +219,7 @@ namespace UnityEngine
             Purge();
             sceneIndex = index;
             build();
-            foreach (AsyncOperation op in loadOps) { op.progress = 1f; op.isDone = true; }
+            foreach (AsyncOperation op in loadOps) op.isDone = true;
             loadOps.Clear();
         }
 

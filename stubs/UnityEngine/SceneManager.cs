@@ -1,14 +1,17 @@
 // Stand-in for the Unity engine: UnityEngine.SceneManagement (Scene, SceneManager) and AsyncOperation.
-// Loading happens at the end of the frame: the current objects are destroyed and the builder that the
-// host registered with EngineHost.RegisterScene creates the new ones.
+// Loading happens at the end of the frame (an async load's after AsyncOperation.LoadSeconds, its progress
+// rising to 0.9 meanwhile): the current objects are destroyed and the builder that the host registered
+// with EngineHost.RegisterScene creates the new ones.
 using System.Linq;
 
 namespace UnityEngine
 {
     public class AsyncOperation
     {
+        internal const float LoadSeconds = 1f;
+        internal double startedAt = Time.clock;
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; } = 0.9f;
+        public float progress => isDone ? 1f : (float)System.Math.Min(0.9, 0.9 * (Time.clock - startedAt) / LoadSeconds);
     }
 }
 
