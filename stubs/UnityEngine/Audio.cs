@@ -2,7 +2,12 @@
 // state is kept).
 namespace UnityEngine
 {
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        /// <summary>A clip with no samples kept (nothing is played).</summary>
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
+            new AudioClip { name = name };
+    }
 
     public class AudioSource : Behaviour
     {
