@@ -10,6 +10,11 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
+
     public class Object
     {
         [NonSerialized] string m_name = "";
@@ -42,6 +47,8 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            if (parent is object && parent.destroyed)
+                throw new MissingReferenceException("The object of type 'Transform' has been destroyed but you are still trying to access it.");
             if (source is null) return (T)original.MemberwiseClone();
             var map = new Dictionary<Object, Object>();
             var pairs = new List<Component>();

@@ -145,13 +145,33 @@ namespace UnityEngine
     }
 
     /// <summary>Keeps parameters and pending triggers; there are no animation states to play.</summary>
-    public class Animator : Behaviour
+    /// <summary>
+    /// A trigger, or an integer parameter set to non-zero, enters a state that lasts StateSeconds; its
+    /// exit is told to the controller's state machine behaviours. A MonoBehaviour here so frames run it.
+    /// </summary>
+    public class Animator : MonoBehaviour
     {
+        const float StateSeconds = 0.5f;
         [NonSerialized] readonly Dictionary<string, int> integers = new Dictionary<string, int>();
         [NonSerialized] readonly HashSet<string> triggers = new HashSet<string>();
+        [NonSerialized] double stateEnds = -1;
 
-        public void SetTrigger(string name) => triggers.Add(name);
-        public void SetInteger(string name, int value) => integers[name] = value;
+        /// <summary>Stand-in only: the behaviours of the controller's states, set by the host.</summary>
+        public StateMachineBehaviour[] behaviours = new StateMachineBehaviour[0];
+
+        public void SetTrigger(string name) { triggers.Add(name); Enter(); }
+        public void SetInteger(string name, int value) { integers[name] = value; if (value != 0) Enter(); }
+        public int GetInteger(string name) => integers.TryGetValue(name, out int value) ? value : 0;
+
+        void Enter() => stateEnds = Time.clock + StateSeconds;
+
+        void Update()
+        {
+            if (stateEnds < 0 || Time.clock < stateEnds) return;
+            stateEnds = -1;
+            triggers.Clear();
+            foreach (StateMachineBehaviour b in behaviours) b.OnStateExit(this, new AnimatorStateInfo(), 0);
+        }
     }
 
     public struct AnimatorStateInfo { }
@@ -172,5 +192,6 @@ namespace UnityEngine
     {
         readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
+        public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out Vector2 value) ? value : default;
     }
 }
