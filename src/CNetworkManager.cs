@@ -5,8 +5,9 @@ using FreeNet;
 
 /// <summary>
 /// One TCP connection to the rank, login or game server. Packets arrive on a background thread and
-/// are handed to message_receiver on the main thread in Update. The address comes from the
-/// environment: GAME_SERVER_HOST, GAME_RANK_PORT, GAME_LOGIN_PORT and GAME_PORT (+ server number).
+/// are handed to message_receiver on the main thread in Update; once connected, CPacketSender's
+/// calls go out on it. The address comes from the environment: GAME_SERVER_HOST, GAME_RANK_PORT,
+/// GAME_LOGIN_PORT and GAME_PORT (+ server number).
 /// </summary>
 public class CNetworkManager : MonoBehaviour
 {
@@ -40,7 +41,6 @@ public class CNetworkManager : MonoBehaviour
 
     void open(int port)
     {
-        CPacketSender.network_manager = this;
         string host = Setting("GAME_SERVER_HOST", "127.0.0.1");
         try
         {
@@ -109,6 +109,7 @@ public class CNetworkManager : MonoBehaviour
             }
             if (connected)
             {
+                CPacketSender.network_manager = this;
                 message_receiver.on_connected();
             }
             else if (msg != null)
