@@ -81,10 +81,6 @@ public static class Host
         Toggle toggle = go.GetComponent<Toggle>();
         if (toggle != null)
         {
-            if (toggle.isOn && toggle.group != null && !toggle.group.allowSwitchOff)
-            {
-                return;
-            }
             toggle.isOn = !toggle.isOn;
             return;
         }
