@@ -18,7 +18,7 @@ public static class BattleMenuBuilder
         Transform prefabs = Ui.Obj("BattlePrefabs", b, false).transform;
 
         CRankTitle main = Account(b);
-        MainGame game = Match(b);
+        Match(b);
 
         // Market: ten coin rows (0-4 the stats, 5-9 the shop coins) with a 40 s price timer.
         ChartManager chart = Ui.Add<ChartManager>("Market", b);
@@ -256,7 +256,7 @@ public static class BattleMenuBuilder
         {
             battle.IDText[i] = Ui.Text("FighterName" + i, screen);
             BattleData f = Ui.Add<Image>("Fighter" + i, screen, false).gameObject.AddComponent<BattleData>();
-            f.gameObject.AddComponent<Animator>();
+            f.gameObject.AddComponent<Animator>().behaviours = new StateMachineBehaviour[] { new animEnd() };
             f.HitEffecter = f.gameObject.AddComponent<HitEffect>();
             f.HpSlider = Ui.Slider("Fighter" + i + "Hp", screen);
             f.HpText = Ui.Text("Fighter" + i + "HpText", screen);
