@@ -94,10 +94,11 @@ namespace UnityEngine
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
     }
 
+    /// <summary>The console log: standard error, apart from the screen the host prints.</summary>
     public static class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
-        public static void LogError(object message) => Console.WriteLine("ERROR: " + message);
+        public static void Log(object message) => Console.Error.WriteLine(message);
+        public static void LogError(object message) => Console.Error.WriteLine("ERROR: " + message);
     }
 
     public enum RuntimePlatform { OSXPlayer = 1, WindowsEditor = 7, IPhonePlayer = 8, LinuxPlayer = 13 }

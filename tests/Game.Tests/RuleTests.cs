@@ -13,12 +13,12 @@ using Xunit;
 public sealed class RuleTests : IDisposable
 {
     readonly string prefs = Path.Combine(Path.GetTempPath(), "rules-" + Guid.NewGuid().ToString("N") + ".txt");
-    readonly TextWriter console = Console.Out;
+    readonly TextWriter console = Console.Error;
     readonly StringWriter log = new StringWriter();   // Debug.LogError, e.g. an exception swallowed in Awake
 
     public RuleTests()
     {
-        Console.SetOut(log);
+        Console.SetError(log);
         Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
         Environment.SetEnvironmentVariable("LANG", "en");
         EngineHost.Reset();
@@ -28,7 +28,7 @@ public sealed class RuleTests : IDisposable
     {
         EngineHost.Reset();
         File.Delete(prefs);
-        Console.SetOut(console);
+        Console.SetError(console);
         Assert.DoesNotContain("ERROR", log.ToString());
     }
 
