@@ -10,10 +10,7 @@ public class LobbyRefs
     /// <summary>ObjArray: 0 new card (lobby), 1 chat, 2 rank, 3 chart: placeholders under the manager
     /// that the battle menu may move onto its tabs (SetParent).</summary>
     public NewImageManager NewImages;
-    public TopUI Top;
     public GameMenu Menu;
-    /// <summary>The save-code panel (ServerData, SaveServer = RankServer), opened from the menu.</summary>
-    public ServerData Save;
     /// <summary>The tip window; Scene1.TipButton(name, parent, tip, index) makes a tip button.</summary>
     public TipMessage Tip;
 }

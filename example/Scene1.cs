@@ -69,7 +69,6 @@ public static class Scene1
     static void Screen(Transform p, LobbyRefs refs)
     {
         TopUI top = Ui.Add<TopUI>("TopBar", p);
-        refs.Top = top;
         top.IDText = Ui.Text("IDText", top.transform);
         top.RankText = Ui.Text("RankText", top.transform);
         top.myImage = Ui.Image("RankIcon", top.transform);
@@ -107,7 +106,6 @@ public static class Scene1
         Make.Closer("SoundOk", soundWin);
 
         ServerData save = Ui.Add<ServerData>("ServerData", p);
-        refs.Save = save;
         GameObject saveWin = Ui.Obj("SaveWindow", save.transform, false);
         Button menuSave = Ui.Button("MenuSave", menu.transform, () => saveWin.SetActive(true));
         Ui.Text("MenuSaveLabel", menuSave.transform, "Save code");
