@@ -63,7 +63,7 @@ public static class Host
         return go;
     }
 
-    /// <summary>A Button's onClick, or a Toggle flipped as a tap flips it (an on toggle of a group that must keep one stays on).</summary>
+    /// <summary>A Button's onClick, or a Toggle flipped as a tap flips it (an on toggle of a group that must keep one stays on and reports the tap).</summary>
     public static void Click(string name)
     {
         GameObject go = Need(name);
