@@ -102,9 +102,9 @@ public class CardManager : MonoBehaviour
                     SaveCardSlot(i, j, TempData[j]);
                 }
             }
-            // This local change is not saved, so "SelectSlot" stays -100 and SetCardIndex later
-            // writes under "Slot-100".
+            // Deck 1 is saved as the chosen deck, so SetCardIndex writes under "Slot0".
             SelectSlot = 0;
+            DataManager.current.SetInt("SelectSlot", SelectSlot);
         }
         
 
@@ -143,8 +143,7 @@ public class CardManager : MonoBehaviour
             return;
         }
 
-        // Writes to the deck chosen in storage, which can differ from the one just loaded when
-        // nothing has been saved yet.
+        // Writes to the deck chosen in storage.
         int SelectSlot = DataManager.current.GetInt("SelectSlot", -100);
         SaveCardSlot(SelectSlot, CardNum, CardID);
         CardInfo[CardNum] = CardID;

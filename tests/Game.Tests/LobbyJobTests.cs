@@ -298,15 +298,14 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J10_DeckEditingSwapsAndSaves()
+    public void J10_DeckEditingOnANewInstallIsKeptAfterARestart()
     {
         using (Harness h = new Harness())
         {
             h.Lobby();
             h.Click("CardTab");
             h.Click("DeckTab");
-            h.Click("Deck2");
-            Assert.Equal(1, PlayerPrefs.GetInt("SelectSlot"));
+            Assert.True(Host.Find("Deck1").GetComponent<Toggle>().isOn);
             Assert.Equal(DefaultCards, CardManager.current.GetCard());
 
             h.Click("Slot2");
@@ -319,10 +318,21 @@ public class LobbyJobTests
             h.Click("CardRow(Clone)#7");
             Assert.Equal(SkillManager.current.GetSkill(100).Name, h.Text("InfoName"));
             h.Click("CardUse");
-            Assert.Equal(new[] { 0, 5, 100, 15, 30, 45, 70, 10 }, CardManager.current.GetCard());
-            Assert.Equal(100, PlayerPrefs.GetInt("Slot12"));
-            Assert.Equal(10, PlayerPrefs.GetInt("Slot17"));
+            int[] edited = { 0, 5, 100, 15, 30, 45, 70, 10 };
+            Assert.Equal(edited, CardManager.current.GetCard());
+            Assert.Equal(100, PlayerPrefs.GetInt("Slot02"));
+            Assert.Equal(10, PlayerPrefs.GetInt("Slot07"));
             Assert.False(h.Active("CardInfoWindow") || h.Active("CardListWindow"));
+
+            EngineHost.Reset();
+            Scenes.Register();
+            h.Lobby();
+            h.Click("CardTab");
+            h.Click("DeckTab");
+            Assert.Equal(edited, CardManager.current.GetCard());
+            h.Click("Deck2");
+            Assert.Equal(1, PlayerPrefs.GetInt("SelectSlot"));
+            Assert.Equal(DefaultCards, CardManager.current.GetCard());
         }
     }
 
