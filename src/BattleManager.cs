@@ -629,8 +629,9 @@ public class BattleManager : MonoBehaviour
             }
             else if (GameTurn >= MAXBATTLETURN)
             {
-                // A timeout shows the draw window but leaves WinResult and sends no point packet.
+                // A timeout is a draw: the draw window and its point report, leaving WinResult.
                 ResultWin.ActiveWindow(-1, 0, 0);
+                CPacketSender.GAME_MYPOINT_REQ_SEND(99, 0);
                 EndGame = false;
             }
         }

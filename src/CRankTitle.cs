@@ -244,7 +244,7 @@ public class CRankTitle : MonoBehaviour
                         int    win     =  msg.pop_int32();
                         int    lose    =  msg.pop_int32();
 
-                        RankManager.current.SetRank(i, stack, CPacketSender.CheckList(name), lose, win);
+                        RankManager.current.SetRank(i + 1, stack, CPacketSender.CheckList(name), lose, win);
                     }
 
                     RankManager.current.CheckActive();

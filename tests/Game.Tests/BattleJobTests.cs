@@ -269,10 +269,12 @@ public class BattleJobTests
             Assert.Equal(0, PlayerPrefs.GetInt("Gspd"));
             Assert.False(h.Active("SpeedLabel"));
 
+            // Neither side can fall: the battle reaches the 40-turn cap, a draw that is reported.
+            BattleManager.current.userdata[0].Initialized(1e7f, 5, 5, 0, 0);
+            BattleManager.current.userdata[1].Initialized(1e7f, 5, 5, 0, 0);
             Assert.True(h.Until(() => h.Active("ResultWindow"), 60f), h.Show());
-            string result = h.Text("WinLoseText");
-            string points = result == Msg(164) ? "+25p" : result == Msg(165) ? "-8p" : "+8p";
-            Assert.Equal(points, h.Text("PointText"));
+            Assert.Equal("+8p", h.Text("PointText"));
+            Assert.True(h.Until(() => h.Text("GameRankText") == "#1/1(8)"), h.Show());
             Assert.True(h.Until(() => !h.Active("BattleScreen"), 20f));
             Assert.True(h.Active("ItemInfoUI"));      // the tab that was on comes back
         }
@@ -291,6 +293,7 @@ public class BattleJobTests
             CPacketSender.GAME_MYPOINT_REQ_SEND(100, 0);     // a won battle's report
             Assert.True(h.Until(() => h.Text("GameRankText") == "#1/1(25)"), h.Show());
             h.Click("RankTab");
+            Assert.Equal("1", h.Text("RankRowRank"));
             Assert.Equal("Ranker", h.Text("RankRowName"));
             Assert.Equal("25", h.Text("RankRowPoints"));
             Assert.True(Host.Find("RankRowName").GetComponent<Text>().color == Color.red);
