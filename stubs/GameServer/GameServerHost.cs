@@ -1,7 +1,8 @@
 // Game server stand-in: the listeners, the connections and the in-memory store (users, save codes,
 // coupon use, mail codes) and the one running match (players, teams, points, coin prices, timers).
-// Every port serves every request; each packet is handled on its connection's receive thread under
-// one lock over the whole state, and one timer runs the price rounds, the match end and AI matching.
+// The login port serves the account requests only, the others every request; each packet is handled
+// on its connection's receive thread under one lock over the whole state, and one timer runs the
+// price rounds, the rank lists, the match end and AI matching.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,7 +49,7 @@ namespace GameServer
 
     public sealed partial class GameServerHost : IDisposable
     {
-        public const int ServerVersion = 1;
+        public const int RankSeconds = 27;  // the client's RankManager counts 27 s
         public const int MaxCard = 205;
         public static readonly int[] DefaultCards = { 0, 5, 10, 15, 30, 45, 70, 100 };
 
@@ -58,6 +59,10 @@ namespace GameServer
         public TextWriter Output = Console.Out;
         /// <summary>How long a player with hero info waits for an opponent before fighting the AI.</summary>
         public double AiWaitSeconds = 3;
+        /// <summary>The client version CHECK_VER_REQ accepts (the game sends 1).</summary>
+        public int Version = 1;
+        /// <summary>The player whose requests are answered with SN_USER_BAN; null bans no one.</summary>
+        public string BannedName;
 
         readonly int rankPort;
         readonly int loginPort;
@@ -82,6 +87,7 @@ namespace GameServer
         readonly int[] prices = new int[10];
         DateTime matchEnd;
         DateTime nextPriceRound;
+        DateTime nextRankRound;
         Session heroWaiting;
         int[] heroWaitingInfo;
         DateTime heroWaitingSince;
@@ -106,6 +112,7 @@ namespace GameServer
             {
                 matchEnd = DateTime.UtcNow.AddSeconds(matchSeconds);
                 nextPriceRound = DateTime.UtcNow.AddSeconds(priceSeconds);
+                nextRankRound = DateTime.UtcNow.AddSeconds(RankSeconds);
             }
             Listen(rankPort, "rank");
             Listen(loginPort, "login");
@@ -263,6 +270,11 @@ namespace GameServer
                     {
                         nextPriceRound = now.AddSeconds(priceSeconds);
                         PriceRound();
+                    }
+                    if (now >= nextRankRound)
+                    {
+                        nextRankRound = now.AddSeconds(RankSeconds);
+                        SendRankings(null);
                     }
                     if (now >= matchEnd)
                     {

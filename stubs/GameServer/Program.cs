@@ -1,6 +1,6 @@
 // Game server stand-in: the console program. Reads the network settings that the game's
 // CNetworkManager reads (GAME_SERVER_HOST, GAME_RANK_PORT, GAME_LOGIN_PORT, GAME_PORT) and the
-// options --match SECONDS and --price SECONDS, then serves until Ctrl+C.
+// options --match SECONDS, --price SECONDS, --version N and --ban NAME, then serves until Ctrl+C.
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -15,13 +15,15 @@ namespace GameServer
         public const int DefaultLoginPort = 7701;
         public const int DefaultGamePort = 7710;
         public const int GameServerCount = 4;       // GAME_PORT + 0 .. + 3
-        public const int DefaultMatchSeconds = 600;
+        public const int DefaultMatchSeconds = 360; // msg 75: the battle restarts every 6 minutes
         public const int DefaultPriceSeconds = 40;  // the client's ChartManager counts 40 s
 
         public static int Main(string[] args)
         {
             int matchSeconds = DefaultMatchSeconds;
             int priceSeconds = DefaultPriceSeconds;
+            int version = 1;
+            string banned = null;
 
             for (int i = 0; i < args.Length; ++i)
             {
@@ -33,11 +35,21 @@ namespace GameServer
                 {
                     ++i;
                 }
+                else if (args[i] == "--version" && i + 1 < args.Length && int.TryParse(args[i + 1], out version))
+                {
+                    ++i;
+                }
+                else if (args[i] == "--ban" && i + 1 < args.Length)
+                {
+                    banned = args[++i];
+                }
                 else
                 {
-                    Console.WriteLine("usage: dotnet run --project stubs/GameServer -- [--match SECONDS] [--price SECONDS]");
+                    Console.WriteLine("usage: dotnet run --project stubs/GameServer -- [--match SECONDS] [--price SECONDS] [--version N] [--ban NAME]");
                     Console.WriteLine("  --match  length of a match (default " + DefaultMatchSeconds + ")");
                     Console.WriteLine("  --price  length of a coin price round (default " + DefaultPriceSeconds + ")");
+                    Console.WriteLine("  --version  the client version accepted (default 1, the game's)");
+                    Console.WriteLine("  --ban  a player whose requests are answered with SN_USER_BAN");
                     Console.WriteLine("  ports from GAME_SERVER_HOST, GAME_RANK_PORT, GAME_LOGIN_PORT, GAME_PORT (+0..+3)");
                     return args[i] == "--help" || args[i] == "-h" ? 0 : 2;
                 }
@@ -50,6 +62,8 @@ namespace GameServer
 
             GameServerHost server = new GameServerHost(rankPort, loginPort, gamePort, matchSeconds, priceSeconds, GameServerCount);
             server.Address = ParseAddress(host);
+            server.Version = version;
+            server.BannedName = banned;
             try
             {
                 server.Start();

@@ -14,6 +14,19 @@ namespace GameServer
             PROTOCOL protocol = (PROTOCOL)msg.pop_protocol_id();
             string from = "[" + session.Port + "] " + protocol;
 
+            if (session.Port == "login" && protocol != PROTOCOL.DB_IDJOIN_REQ && protocol != PROTOCOL.DB_IDMAIL_REQ
+                && protocol != PROTOCOL.DB_IDMAIL_FIND_REQ && protocol != PROTOCOL.DB_IDMAIL_CODECHECK_REQ)
+            {
+                Log(from + ": not an account request, ignored");
+                return;
+            }
+            // The banned player is known by SN on the rank port and by name on the game port.
+            User known = KnownUser(session);
+            if (Ban(session, session.Port == "game" ? session.Name : session.Port == "rank" && known != null ? known.Name : null))
+            {
+                return;
+            }
+
             switch (protocol)
             {
                 case PROTOCOL.PING_REQ:
@@ -25,7 +38,7 @@ namespace GameServer
                         int version = msg.pop_int32();
                         Log(from + " version " + version);
                         CPacket reply = CPacket.create((short)PROTOCOL.CHECK_VER_REQ);
-                        reply.push(version == ServerVersion ? 0 : 1);
+                        reply.push(version == Version ? 0 : 1);
                         Send(session, reply);
                     }
                     break;
@@ -53,7 +66,6 @@ namespace GameServer
                         {
                             session.User = user;
                         }
-                        SendUserInfo(session, UserOf(session));
                     }
                     break;
                 case PROTOCOL.GAME_TEAMSELECT_REQ:
@@ -103,12 +115,13 @@ namespace GameServer
                 nextSN = Math.Max(nextSN, sn + 1);
                 Log("[" + session.Port + "] known again: sn " + sn + " " + name);
             }
-            if (user == null)
+            if (user == null || Ban(session, user.Name))
             {
                 return;
             }
             user.Rating += rating;
             user.Plays += 1;
+            user.Gold += (int)(rating * 0.1f);     // the match's gold, as GameResult shows it
             session.User = user;
         }
 
@@ -118,6 +131,10 @@ namespace GameServer
             Log(from + " sn " + sn);
 
             User user = FindUser(sn);
+            if (user != null && Ban(session, user.Name))
+            {
+                return;
+            }
             CPacket reply = CPacket.create((short)PROTOCOL.MY_RANK_REQ);
             if (user == null)
             {
@@ -230,7 +247,7 @@ namespace GameServer
             User user = UserOf(session);
             Log(from + " type " + type + " for " + (user.Name != "" ? user.Name : "guest"));
 
-            // Prices as messages 250-255 say; 30 is the free day reward.
+            // Prices as messages 250-255 say; 30 is the play bonus, a card and 10 Gem (tip 0).
             int count = 0;
             int gold = 0;
             int gem = 0;
@@ -257,11 +274,17 @@ namespace GameServer
             if (type == 30)
             {
                 user.DayRewardTime = DateTime.UtcNow;
+                user.Gem += 10;
             }
             reply.push(count);
+            long[] before = (long[])user.Cards.Clone();
             for (int i = 0; i < count; ++i)
             {
                 int card = random.Next(MaxCard);
+                if ((before[card / 64] & (1L << (card % 64 + 1))) != 0)
+                {
+                    user.Gold += (1 + card % 5) * 10;   // a duplicate's "+N G", grade = card % 5
+                }
                 AddCard(user, card);
                 reply.push(card);
             }
@@ -288,6 +311,18 @@ namespace GameServer
             CPacket reply = CPacket.create((short)protocol);
             reply.push((byte)ok);
             Send(session, reply);
+        }
+
+        /// <summary>Answers SN_USER_BAN when name is the player BannedName names.</summary>
+        bool Ban(Session session, string name)
+        {
+            if (BannedName == null || name != BannedName)
+            {
+                return false;
+            }
+            Log("[" + session.Port + "] " + name + " is banned: SN_USER_BAN");
+            Send(session, CPacket.create((short)PROTOCOL.SN_USER_BAN));
+            return true;
         }
 
         void SendUserInfo(Session session, User user)
@@ -438,6 +473,10 @@ namespace GameServer
 
             session.Name = name;
             session.Level = level;
+            if (Ban(session, name))
+            {
+                return;
+            }
             User user = FindUserByName(name);
             if (user != null)
             {
@@ -461,6 +500,7 @@ namespace GameServer
                 reply.push(prices[i]);
             }
             Send(session, reply);
+            SendRankings(session);
         }
 
         void OnHeroInfo(Session session, CPacket msg, string from)
@@ -510,11 +550,11 @@ namespace GameServer
                 return;
             }
             player.Points += change;
-            SendRankings();
+            SendRankings(null);
         }
 
-        /// <summary>GAME_ALLRANK_REQ to all, GAME_MERANK_REQ to each, GAME_TEAMINFO_REQ to all.</summary>
-        void SendRankings()
+        /// <summary>GAME_ALLRANK_REQ, GAME_MERANK_REQ and GAME_TEAMINFO_REQ to each player, or to only.</summary>
+        void SendRankings(Session only)
         {
             List<MatchPlayer> order = Standings();
 
@@ -539,7 +579,7 @@ namespace GameServer
 
             for (int i = 0; i < order.Count; ++i)
             {
-                if (order[i].Session == null)
+                if (order[i].Session == null || (only != null && order[i].Session != only))
                 {
                     continue;
                 }

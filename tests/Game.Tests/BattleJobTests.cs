@@ -1,7 +1,6 @@
 // Tests of the battle-menu jobs (../shared/jobs.md J3 battle part, J12-J22, J28, J29): each plays
 // scene 1 as the example builds it, against the server stand-in, with the host's taps and typing.
 using System;
-using FreeNet;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -80,6 +79,9 @@ public class BattleJobTests
             Assert.Equal("Fxxk Ann", h.Text("NameConfirmText"));
             h.Click("NameYes");
             Assert.True(h.Until(() => h.Active("MainServer")), h.Show());
+            Assert.True(h.Until(() => h.ServerLog.Contains("[game] GAME_STARTINFO_REQ Fxxk Ann")));
+            h.Step(0.5f);
+            Assert.Equal("#1/1(0)", h.Text("GameRankText"));     // the login connection is no player
             Assert.NotEqual(0, PlayerPrefs.GetInt("SN"));
             Assert.Equal("Fxxk Ann", PlayerPrefs.GetString("ID"));
             Assert.False(h.Active("IDSetting"));
@@ -159,7 +161,20 @@ public class BattleJobTests
         using (Harness h = new Harness(matchSeconds: 90))
         {
             Registered(h, 7, "Joiner");
-            Play(h);
+            System.IO.TextWriter stderr = Console.Error;
+            System.IO.StringWriter errors = new System.IO.StringWriter();
+            Console.SetError(errors);
+            try
+            {
+                Play(h);
+                Assert.True(h.Until(() => h.Text("GameRankText") == "#1/1(0)" && h.Active("RankNew")), h.Show());
+                h.Step(1.5f);
+            }
+            finally
+            {
+                Console.SetError(stderr);
+            }
+            Assert.DoesNotContain("Exception", errors.ToString());
             Assert.Matches(@"^1 : [0-2]\d$", h.Text("GameOverText"));
             Assert.Contains("GAME_STARTINFO_REQ Joiner rank 0", h.ServerLog);
             Assert.False(h.Active("MainServerLoading"));
@@ -170,9 +185,7 @@ public class BattleJobTests
             {
                 Assert.Equal(50, ChartManager.current.GetCoinPrice(i));
             }
-            Assert.DoesNotContain("GAME_STARTNAME_REQ Joiner", h.ServerLog);
-            h.Step(1f);
-            Assert.True(h.Until(() => h.ServerLog.Contains("GAME_STARTNAME_REQ Joiner")));
+            Assert.Contains("GAME_STARTNAME_REQ Joiner", h.ServerLog);
         }
     }
 
@@ -351,6 +364,7 @@ public class BattleJobTests
 
             h.Step(12f);
             Assert.True(h.Until(() => h.Active("Lobby") && PlayerPrefs.GetInt("Rating") == 0), h.Show());
+            Assert.True(h.Until(() => h.Text("GoldText") == "1005"), h.Show());
         }
     }
 
@@ -440,12 +454,11 @@ public class BattleJobTests
     {
         using (Harness h = new Harness())
         {
+            h.Server.BannedName = "Banned";
             Registered(h, 16, "Banned");
-            Play(h);
-            Type protocol = typeof(CRankTitle).Assembly.GetType("GameServer.PROTOCOL");
-            short ban = Convert.ToInt16(Enum.Parse(protocol, "SN_USER_BAN"));
-            Host.Find("MainServer").GetComponent<CRankTitle>().on_recv(CPacket.create(ban));
-            Assert.Equal("Suspended account", h.Text("MsgText"));
+            h.Lobby();
+            h.Click("GameStart");
+            Assert.True(h.Until(() => h.Active("MsgText") && h.Text("MsgText") == "Suspended account"), h.Show());
             h.Step(1.5f);
             Assert.False(EngineHost.QuitRequested);
             h.Step(0.6f);

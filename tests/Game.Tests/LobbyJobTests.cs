@@ -1,8 +1,6 @@
 // The lobby jobs of jobs.md (J1, J2, J3 lobby part, J4-J11, J23-J27), each through the scenes the
 // example's builders make, against the server stand-in.
 using System.Linq;
-using FreeNet;
-using GameServer;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
@@ -149,7 +147,7 @@ public class LobbyJobTests
             Assert.Equal(1, DataManager.current.GetInt("MyRank"));
             Assert.Equal(Msg(20) + " 1" + Msg(35), h.Text("RankText"));
             Assert.Equal("Tester", h.Text("IDText"));
-            Assert.Equal("1000", h.Text("GoldText"));
+            Assert.Equal("1003", h.Text("GoldText"));     // a tenth of the reported 30 points
             Assert.Equal("1000", h.Text("GemText"));
             Assert.Equal("1/5", h.Text("DayText"));
             Assert.Equal("수령가능", h.Text("NormalPackTime"));
@@ -157,10 +155,9 @@ public class LobbyJobTests
             Assert.True(HoldingCard.current.CheckCard(100));
 
             // A server of another version answers 1: the message, the store address, quit.
-            CPacket reply = CPacket.create((short)PROTOCOL.CHECK_VER_REQ);
-            reply.push(1);
-            Host.Find("RankServer").GetComponent<CRankTitle>().on_recv(new CPacket(reply.to_array()));
-            Assert.Equal("Client version does not match the game server version", h.Text("MsgText"));
+            h.Server.Version = 2;
+            h.Load(1);
+            Assert.True(h.Until(() => h.Active("MsgText") && h.Text("MsgText") == "Client version does not match the game server version"));
             h.Step(4.1f);
             Assert.True(EngineHost.QuitRequested);
         }
@@ -203,7 +200,7 @@ public class LobbyJobTests
             h.Click("RankRewardBtn");
             Assert.True(h.Until(() => h.Active("RankRewardWindow")));
             Assert.Equal("최종 랭킹 : 1위\n골드 보상 : 3000\n젬   보상 : 300", h.Text("RankRewardText"));
-            Assert.Equal(4000, DataManager.current.GetInt("GOLD"));
+            Assert.Equal(4003, DataManager.current.GetInt("GOLD"));
             Assert.Equal(1300, DataManager.current.GetInt("Gem"));
             h.Click("RankRewardOk");
             h.Click("RankRewardBtn");
@@ -226,7 +223,7 @@ public class LobbyJobTests
             // Behind the code check (no code ships): what SendSuc sends for a listed code.
             CPacketSender.COUPON_REQ_SEND();
             Assert.True(h.Until(() => h.Text("MsgText") == Msg(315)));
-            Assert.Equal(1800, DataManager.current.GetInt("GOLD"));
+            Assert.Equal(1803, DataManager.current.GetInt("GOLD"));
             Assert.Equal(1, PlayerPrefs.GetInt("CouponS"));
             h.Click("CouponSend");
             Assert.Equal(Msg(314), h.Text("MsgText"));
@@ -234,7 +231,7 @@ public class LobbyJobTests
             CPacketSender.COUPON_REQ_SEND();
             Assert.True(h.Until(() => h.Active("MsgPopup")));
             Assert.Equal(Msg(314), h.Text("MsgText"));
-            Assert.Equal(1800, DataManager.current.GetInt("GOLD"));
+            Assert.Equal(1803, DataManager.current.GetInt("GOLD"));
         }
     }
 
@@ -263,13 +260,30 @@ public class LobbyJobTests
             Assert.Equal(!duplicate, h.Active("CardNew"));
             h.Click("OpenOk");
             Assert.True(HoldingCard.current.CheckCard(card));
+            int gold = 1003 - 99 + (duplicate ? (1 + card % 5) * 10 : 0);
+            Assert.Equal(gold.ToString(), h.Text("GoldText"));
 
             h.Click("BuySuper10");
             h.Click("CardBuyYes");
             Assert.True(h.Until(() => h.Active("MsgPopup")));
             Assert.Equal(Msg(125), h.Text("MsgText"));
 
+            // The play bonus after five reported plays: a card and 10 Gem.
+            CRankTitle rank = Host.Find("RankServer").GetComponent<CRankTitle>();
+            for (int i = 0; i < 4; i++)
+            {
+                PlayerPrefs.SetInt("Rating", 10);
+                rank.SEND_END_GAME_REQ();
+            }
+            rank.SEND_MY_RANK_REQ();
             h.Click("BattleTab");
+            Assert.True(h.Until(() => h.Active("DayRewardBtn")));
+            h.Click("DayRewardBtn");
+            Assert.True(h.Until(() => h.Text("GemText") == "1010"), h.Show());
+
+            h.Click("OpenBtn");
+            h.Step(1f);
+            h.Click("OpenOk");
             h.Click("NormalPackBtn");
             Assert.Equal("8:00", h.Text("NormalPackTime"));
             Assert.False(h.Active("NormalPackBtn"));

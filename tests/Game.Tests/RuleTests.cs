@@ -194,7 +194,7 @@ public sealed class RuleTests : IDisposable
         Wake<ImgManager>(i => i.SpriteArray = new Sprite[0]);
         Wake<DataManager>();
         HoldingCard hc = Wake<HoldingCard>(h => h.CardPrefab = Wake<CardContant>(activate: false).gameObject);
-        Wake<CardManager>();
+        Wake<CardManager>(c => c.BtnList = new[] { Add<Toggle>() });
 
         // card i is bit (i % 64) + 1 of word i / 64: cards 0, 5, 71, 204
         hc.RecvCardList(new[] { (1L << 1) | (1L << 6), 1L << 8, 0L, 1L << 13 });
