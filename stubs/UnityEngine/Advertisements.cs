@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads package: UnityEngine.Advertisements. The default placements are always
-// ready and every ad is watched to the end at once.
+// ready and every ad is watched to the end; its result comes on the next frame, after Show returns.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -16,6 +16,6 @@ namespace UnityEngine.Advertisements
         public static bool IsReady(string placementId) => placementId == "video" || placementId == "rewardedVideo";
 
         public static void Show(string placementId, ShowOptions showOptions) =>
-            showOptions?.resultCallback?.Invoke(IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed);
+            EngineHost.Later(() => showOptions?.resultCallback?.Invoke(IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed));
     }
 }

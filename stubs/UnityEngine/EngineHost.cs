@@ -22,6 +22,7 @@ namespace UnityEngine
         static readonly List<(Object obj, double at)> destroys = new List<(Object, double)>();
         static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
         static readonly List<AsyncOperation> loadOps = new List<AsyncOperation>();
+        static readonly List<Action> later = new List<Action>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static int frameCount, pendingScene = -1;
 
@@ -35,7 +36,10 @@ namespace UnityEngine
         /// <summary>Input.GetKeyDown(key) is true during the next Frame only.</summary>
         public static void PressKey(KeyCode key) => queuedKeys.Add(key);
 
-        /// <summary>One frame: time, input, Start, Update, invokes, coroutines, destroys, scene load.</summary>
+        /// <summary>Runs a service's callback (an ad's result) at the start of the next frame.</summary>
+        internal static void Later(Action action) => later.Add(action);
+
+        /// <summary>One frame: time, input, callbacks, Start, Update, invokes, coroutines, destroys, scene load.</summary>
         public static void Frame(float deltaTime)
         {
             frameCount++;
@@ -44,6 +48,14 @@ namespace UnityEngine
             keysDown.Clear();
             keysDown.UnionWith(queuedKeys);
             queuedKeys.Clear();
+
+            Action[] due = later.ToArray();
+            later.Clear();
+            foreach (Action action in due)
+            {
+                try { action(); }
+                catch (Exception e) { Debug.LogError(e); }
+            }
 
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (b.on && !b.started) { b.started = true; Send(b, "Start"); }
@@ -86,6 +98,7 @@ namespace UnityEngine
             destroys.Clear();
             builders.Clear();
             loadOps.Clear();
+            later.Clear();
             queuedKeys.Clear();
             keysDown.Clear();
             pendingScene = sceneIndex = -1;
