@@ -18,7 +18,7 @@ public static class BattleMenuBuilder
         Transform prefabs = Ui.Obj("BattlePrefabs", b, false).transform;
 
         CRankTitle main = Account(b);
-        Match(b);
+        MainGame game = Match(b);
 
         // Market: ten coin rows (0-4 the stats, 5-9 the shop coins) with a 40 s price timer.
         ChartManager chart = Ui.Add<ChartManager>("Market", b);
@@ -36,6 +36,18 @@ public static class BattleMenuBuilder
         player.HpSlider = Ui.Slider("PlayerHp", player.transform);
         player.HpText = Ui.Text("PlayerHpText", player.transform);
         player.InfoDraw = StatTexts("Player", player.transform);
+
+        // Tips 5-13 beside what they explain: the two timers, the top bar's rank, the four stats
+        // (8-11), the top bar's money and holdings.
+        Scene1.TipButton("Tip5", game.transform, lobby.Tip, 5);
+        Scene1.TipButton("Tip6", game.transform, lobby.Tip, 6);
+        Scene1.TipButton("Tip7", b, lobby.Tip, 7);
+        for (int i = 8; i <= 11; i++)
+        {
+            Scene1.TipButton("Tip" + i, player.transform, lobby.Tip, i);
+        }
+        Scene1.TipButton("Tip12", b, lobby.Tip, 12);
+        Scene1.TipButton("Tip13", b, lobby.Tip, 13);
 
         BattleManager battle = Battle(b, prefabs);
         player.TemSelecter = battle.TeamWindow.gameObject;
@@ -203,10 +215,14 @@ public static class BattleMenuBuilder
         return row.gameObject;
     }
 
+    /// <summary>A button of the row's first panel (parent) that shows its list in that panel's place.</summary>
     static Button Opener(string name, Transform parent, GameObject panel, int msg)
     {
         Button b = ArgButton(name, parent, 1);
         b.GetComponent<ArgCall>().BoolCall.AddListener(panel.SetActive);
+        ArgCall hide = b.gameObject.AddComponent<ArgCall>();     // Arg 0: the first panel goes
+        hide.BoolCall.AddListener(parent.gameObject.SetActive);
+        b.onClick.AddListener(hide.Run);
         Make.Label(name + "Label", b.transform, msg);
         return b;
     }

@@ -200,6 +200,7 @@ public class BattleJobTests
             int p = ChartManager.current.GetCoinPrice(0);
             h.Click("CoinRow(Clone)#0");
             h.Click("BuyOpen");
+            Assert.False(h.Active("SellOpen"));     // the list stands in the first panel's place
             h.Click("Buy10");
             Assert.Equal((3000 - 10 * p).ToString(), h.Text("MoneyText"));
             Assert.Equal((10 * p).ToString(), h.Text("CoinTotalText"));
@@ -211,6 +212,8 @@ public class BattleJobTests
             h.Click("SellAll");
             Assert.Equal("3000", h.Text("MoneyText"));
             Assert.Equal("0ea(0G),AP:0G", h.Text("CoinHolding#0"));
+            h.Click("CoinRow(Clone)#0");
+            h.Click("CoinRow(Clone)#0");
             h.Click("BuyOpen");
             h.Click("BuyAll");
             Assert.Equal((3000 % p).ToString(), h.Text("MoneyText"));

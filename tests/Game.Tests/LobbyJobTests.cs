@@ -447,6 +447,11 @@ public class LobbyJobTests
             TopUI top = TopUI.current;
             h.Click("ConnectBtn");
             Assert.NotSame(top, TopUI.current);
+            h.Click("GameStart");
+            h.Click("Tip12");
+            Assert.Equal(Msg(84), h.Text("TipTitle"));
+            Assert.Equal(Msg(85), h.Text("TipText"));
+            h.Click("TipOk");
             h.Click("MenuBtn");
             h.Click("MenuQuit");
             Assert.True(EngineHost.QuitRequested);
@@ -491,6 +496,13 @@ public class LobbyJobTests
             Assert.Equal("1016", h.Text("GoldText"));
             Assert.True(h.Until(() => h.Requests("DB_ADDMONEY_REQ") == 1));
             Assert.Contains("code 3367", h.ServerLog);
+
+            // The button comes back once an ad is ready, and a second ad pays again.
+            h.Click("AdRewardOk");
+            Assert.True(h.Until(() => h.Active("AdButton")));
+            h.Click("AdButton");
+            Assert.Equal("1032", h.Text("GoldText"));
+            Assert.True(h.Until(() => h.Requests("DB_ADDMONEY_REQ") == 2));
         }
     }
 }
