@@ -355,9 +355,14 @@ namespace GameServer
         /// Card i is bit (i % 64) + 1 of word i / 64, as HoldingCard.CheckData reads it; for
         /// i % 64 == 63 the shift is 64, which C# masks to 0, the same bit the client tests.
         /// </summary>
+        static long CardBit(int card)
+        {
+            return 1L << (card % 64 + 1);
+        }
+
         static void AddCard(User user, int card)
         {
-            user.Cards[card / 64] |= 1L << (card % 64 + 1);
+            user.Cards[card / 64] |= CardBit(card);
         }
     }
 }

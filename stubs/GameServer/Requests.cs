@@ -281,7 +281,7 @@ namespace GameServer
             for (int i = 0; i < count; ++i)
             {
                 int card = random.Next(MaxCard);
-                if ((before[card / 64] & (1L << (card % 64 + 1))) != 0)
+                if ((before[card / 64] & CardBit(card)) != 0)
                 {
                     user.Gold += (1 + card % 5) * 10;   // a duplicate's "+N G", grade = card % 5
                 }
