@@ -247,7 +247,7 @@ public class BattleData : MonoBehaviour
                 // An expired buff is undone by subtracting the same delta it added.
                 SetCardAddState(BuffList[i].type, -BuffList[i].data);
                 BuffList.RemoveAt(i);
-              
+                CharInfoPrint.SetInfo(GetTotal());
             }
             else
                 i++;
@@ -303,7 +303,8 @@ public class BattleData : MonoBehaviour
         otherInfo.DamagePrint(giveDam, Color.grey);
         HitEffecter.HitPlay(3);
         SoundManager.current.SoundPlay(SoundType, 8);
-        return DieCheck();
+        // Either side may fall, so both are checked; false when either dies.
+        return otherInfo.DieCheck() & DieCheck();
     }
     public bool TakeMaxHPVoming(BattleData otherInfo, SkillData skData)
     {
@@ -328,6 +329,7 @@ public class BattleData : MonoBehaviour
         if (otherInfo.Hp >= otherTotalHp)
         {
             otherInfo.SetHp(otherTotalHp);
+            otherInfo.HpReDraw();
         }
         HitEffecter.HitPlay(3);
         SoundManager.current.SoundPlay(SoundType, 8);
@@ -446,6 +448,7 @@ public class BattleData : MonoBehaviour
         if (otherInfo.Hp > otherTotalHp)
         {
             otherInfo.SetHp(otherTotalHp);
+            otherInfo.HpReDraw();
         }
         SoundManager.current.SoundPlay(SoundType, 8);
 
@@ -473,6 +476,7 @@ public class BattleData : MonoBehaviour
         if (otherInfo.Hp > otherTotalHp)
         {
             otherInfo.SetHp(otherTotalHp);
+            otherInfo.HpReDraw();
         }
         SoundManager.current.SoundPlay(SoundType, 8);
         DamagePrint(damage, Color.blue);

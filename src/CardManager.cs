@@ -115,8 +115,8 @@ public class CardManager : MonoBehaviour
             int cardIndex = DataManager.current.GetInt(SlotKeyValue + i);
             if (HoldingCard.current != null)
             {
-                // If any saved card is not owned, all four decks are reset to defaults and loading
-                // stops, leaving later positions unchanged.
+                // If any saved card is not owned, all four decks are reset to defaults and the
+                // defaults are loaded into every position.
                 if (!HoldingCard.current.CheckCard(cardIndex))
                 {
                     int[] TempData = { 0, 5, 10, 15, 30, 45, 70, 100 };
@@ -128,7 +128,11 @@ public class CardManager : MonoBehaviour
                         }
                     }
                     SelectSlot = 0;
-                    break;
+                    for (int k = 0; k < TempData.Length; k++)
+                    {
+                        SetCardIndex(k, TempData[k]);
+                    }
+                    return;
                 }
             }
             SetCardIndex(i, cardIndex);

@@ -37,7 +37,7 @@ public class CardOpenManager : MonoBehaviour
 
     public void SetRewardTime(double GTH, double GTM, double CTH, double CTM)
     {
-        if (GTM <= 0)
+        if (GTH <= 0 && GTM <= 0)
         {
             NormalCard.text = "수령가능";
 
@@ -49,7 +49,7 @@ public class CardOpenManager : MonoBehaviour
             NormalBtn.SetActive(false);
         }
 
-        if (CTM <= 0)
+        if (CTH <= 0 && CTM <= 0)
         {
             GoldCard.text = "수령가능";
             GoldBtn.SetActive(true);
@@ -76,7 +76,7 @@ public class CardOpenManager : MonoBehaviour
     }
     public void OnDayReward(int RecvPC,int Hours, int Min)
     {
-        if (Min > 0)
+        if (Hours > 0 || Min > 0)
         {
             DayText.text = "남은시간 : "+ Hours + ":" + Min;
             DayRewardSlider.maxValue = 5;
@@ -99,6 +99,8 @@ public class CardOpenManager : MonoBehaviour
 
     public void RewardSend()
     {
+        if (CardWindow.IsSend)
+            return;
         CardWindow.InitCardWindow(30);
         DataManager.current.SetInt("PCO", recvPC);
         DayText.text = "0/5";

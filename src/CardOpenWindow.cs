@@ -17,7 +17,7 @@ public class CardOpenWindow : MonoBehaviour {
     int            MaxOpenCount        = 0;
     public Text    OpenCountText;
 
-    bool IsSend = false;
+    public bool IsSend = false;
     public Text OpenText;
     
     public GameObject[] ButtonBtn;

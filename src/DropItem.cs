@@ -57,12 +57,12 @@ public class DropItem : MonoBehaviour {
 
 
 
-        // Shows the next queued drop, or closes the panel when none are left.
+        // Shows the next queued drop, or closes the panel when none are left and the offer was taken.
         if (DropItemList.Count > 0) {
             ActiveDrop(DropItemList[0]);
             DropItemList.RemoveAt(0);
         }
-        else
+        else if (DropItemIndex < 0)
             gameObject.SetActive(false);
 
         PlayerInfo.current.DrawInfo();

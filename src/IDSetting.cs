@@ -163,8 +163,8 @@ public class IDSetting : MonoBehaviour
     {
         if (code.Length > 3 && !IsCodeSend)
         {
-            IsCodeSend = true;
             CPacketSender.DB_IDMAIL_CODECHECK_REQ_SEND(CodeSendMail, int.Parse(code));
+            IsCodeSend = true;
         }
     }
 

@@ -45,10 +45,12 @@ public class UnityAd : MonoBehaviour
                 }
             case ShowResult.Skipped:
                 {
+                    ready = false;
                     break;
                 }
             case ShowResult.Failed:
                 {
+                    ready = false;
                     break;
                 }
         }

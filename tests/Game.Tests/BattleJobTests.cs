@@ -144,6 +144,7 @@ public class BattleJobTests
             Assert.Equal("owner@example.com" + Msg(302), h.Text("MsgText"));
             int code = h.Server.MailCode("owner@example.com");
             h.Click("MsgOk");
+            Assert.Throws<FormatException>(() => h.Type("CodeInput", "abcd"));
             h.Type("CodeInput", (code == 1111 ? 2222 : 1111).ToString());
             Assert.True(h.Until(() => h.Active("MsgPopup")));
             Assert.Equal(Msg(304), h.Text("MsgText"));
@@ -254,9 +255,17 @@ public class BattleJobTests
             h.Click("ShopItem1");
             Assert.Equal(ItemDataManager.current.ItemInfoString(1), h.Text("DropNewText"));
             Assert.Equal("5" + Msg(120), h.Text("DropPrice"));
+            h.Click("ShopItem2");                    // 10 coins: waits behind the open offer
             h.Click("DropYes");
-            Assert.False(h.Active("DropItem"));
+            Assert.Equal(ItemDataManager.current.ItemInfoString(2), h.Text("DropNewText"));
             Assert.Equal(Msg(134) + " " + Msg(120) + " : 5", h.Text("ShopCoinText"));
+            h.Click("DropYes");                      // too few coins: the offer stays
+            Assert.True(h.Active("DropItem"));
+            h.Click("DropNo");
+            Assert.False(h.Active("DropItem"));
+            h.Click("ShopItem0");
+            Assert.Equal(ItemDataManager.current.ItemInfoString(0), h.Text("DropNewText"));
+            h.Click("DropNo");
             Assert.Equal(1, EquipManager.current.GetEquipData(0));
             Assert.Equal((5 + ItemDataManager.current.GetItemInfo(1)[1]).ToString(), h.Text("PlayerAtk"));
             h.Click("InfoTab");

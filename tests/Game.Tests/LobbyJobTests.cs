@@ -1,7 +1,10 @@
 // The lobby jobs of jobs.md (J1, J2, J3 lobby part, J4-J11, J23-J27), each through the scenes the
 // example's builders make, against the server stand-in.
+using System;
 using System.Linq;
+using FreeNet;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -287,6 +290,17 @@ public class LobbyJobTests
             h.Click("NormalPackBtn");
             Assert.Equal("8:00", h.Text("NormalPackTime"));
             Assert.False(h.Active("NormalPackBtn"));
+
+            // Whole hours left (3 h, 24 h) are still waiting.
+            CPacket times = CPacket.create((short)GameServer.PROTOCOL.MY_RANK_REQ);
+            times.push(0);
+            times.push(10);
+            times.push(0L);
+            times.push(TimeSpan.FromHours(3).Ticks);
+            times.push(TimeSpan.FromHours(24).Ticks);
+            rank.on_recv(new CPacket(times.to_array()));
+            Assert.Equal(("3:0", "24:0"), (h.Text("NormalPackTime"), h.Text("GoldPackTime")));
+            Assert.False(h.Active("NormalPackBtn") || h.Active("GoldPackBtn"));
         }
     }
 
@@ -344,6 +358,8 @@ public class LobbyJobTests
             h.Click("CardTab");
             h.Click("DeckTab");
             Assert.Equal(edited, CardManager.current.GetCard());
+            // Deck 2 holds a card that is not owned: every deck is reset and deck 2 shows the defaults.
+            h.Pref("Slot11", 3);
             h.Click("Deck2");
             Assert.Equal(1, PlayerPrefs.GetInt("SelectSlot"));
             Assert.Equal(DefaultCards, CardManager.current.GetCard());
@@ -503,6 +519,16 @@ public class LobbyJobTests
             h.Click("AdButton");
             Assert.Equal("1032", h.Text("GoldText"));
             Assert.True(h.Until(() => h.Requests("DB_ADDMONEY_REQ") == 2));
+
+            // A skipped ad pays nothing, and the button comes back.
+            h.Click("AdRewardOk");
+            Assert.True(h.Until(() => h.Active("AdButton")));
+            Advertisement.Result = ShowResult.Skipped;
+            h.Click("AdButton");
+            h.Frame();
+            Advertisement.Result = ShowResult.Finished;
+            Assert.True(h.Until(() => h.Active("AdButton")));
+            Assert.Equal("1032", h.Text("GoldText"));
         }
     }
 }

@@ -160,6 +160,10 @@ public sealed class RuleTests : IDisposable
         Hp(336, b); Hp(498.5, a);
         b.TakeMaxHPVoming(a, Sk(0.1f));                    // a clamped at its max
         Hp(296, b); Hp(500, a);
+
+        Assert.False(b.TakeMaxHPMVoming(a, Sk(1.5f, 0.5f)));   // b loses half, a pays 1.5 of its max and dies
+        Hp(148, b); Hp(-250, a);
+        Assert.False(a.HpSlider.gameObject.activeSelf);
     }
 
     [Fact]
@@ -194,7 +198,12 @@ public sealed class RuleTests : IDisposable
         Wake<ImgManager>(i => i.SpriteArray = new Sprite[0]);
         Wake<DataManager>();
         HoldingCard hc = Wake<HoldingCard>(h => h.CardPrefab = Wake<CardContant>(activate: false).gameObject);
-        Wake<CardManager>(c => c.BtnList = new[] { Add<Toggle>() });
+        Wake<CardManager>(c =>
+        {
+            c.BtnList = new[] { Add<Toggle>() };
+            c.BaseSlotList = Go("BaseSlotList", c.transform).transform;
+            for (int i = 0; i < 8; i++) Wake<BaseCardSlot>(parent: c.BaseSlotList);
+        });
 
         // card i is bit (i % 64) + 1 of word i / 64: cards 0, 5, 71, 204
         hc.RecvCardList(new[] { (1L << 1) | (1L << 6), 1L << 8, 0L, 1L << 13 });
