@@ -49,12 +49,12 @@ public class BattleCardFlow : MonoBehaviour
 
         }
         // 맨 앞에 대기 맨앞카드로 넣음
-        ImageList[7].image.sprite = img;
-        ImageList[7].Typeimage.sprite = typeimg;
-        ImageList[7].GradeText.text = text;
-        Image Frame2 = ImageList[7].Frameimage;
+        ImageList[ImageList.Length - 1].image.sprite = img;
+        ImageList[ImageList.Length - 1].Typeimage.sprite = typeimg;
+        ImageList[ImageList.Length - 1].GradeText.text = text;
+        Image Frame2 = ImageList[ImageList.Length - 1].Frameimage;
         Color value2 = Color;
-        ImageList[7].GradeText.color = value2;
+        ImageList[ImageList.Length - 1].GradeText.color = value2;
         Frame2.color = value2;
     }
 }

@@ -675,13 +675,14 @@ public class BattleManager : MonoBehaviour
             WinResult = -1;
         }
         // Team window opens on every third result: Sendcount counts 1, 2, then shows at 2 and
-        // resets.
+        // resets to 0.
         if(Sendcount >= 2)
         {
             TeamWindow.gameObject.SetActive(true);
             Sendcount = 0;
         }
-        Sendcount++;
+        else
+            Sendcount++;
         ResultWin.gameObject.SetActive(false);
 
         // Cleared only after the 4 second result display, so OnStart stays blocked until the

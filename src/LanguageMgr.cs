@@ -135,7 +135,7 @@ public class LanguageMgr : MonoBehaviour {
         case 74: return "ゲーム 終了 時間";
         case 75: return "ゲーム 終了まで 残った時間を 表示し 6分ごとに 再バトルが 行われます";
         case 76: return "次の戦闘 時間";
-        case 77: return "40分ごとに 自動に 他の ユーザーと バトルが 始まります";
+        case 77: return "40秒ごとに 自動に 他の ユーザーと バトルが 始まります";
         case 78: return "現在 ランキング";
         case 79: return "バトルを 進行している ユーザー達の 間で 自分の 順位が 表示されます";
         case 80: return "物理攻撃 ダメージが 上がり 物理防御が 低い 相手に効果的だ";
@@ -946,7 +946,7 @@ public class LanguageMgr : MonoBehaviour {
         // percent, as in the Korean entry. Translations may move slots but must not renumber them.
         case 189: return "Attack {1}% of my physical damage after {0}% penetration of physical defense";
         case 190: return "Magic penetration attack";
-        case 191: return "Attack {1}% of my magic defence after {0}% penetration of  magic defence";
+        case 191: return "Attack {1}% of my magic attack after {0}% penetration of  magic defence";
         case 192: return "Increase physical attack";
         // {0} is the turn count and {1} the percent. With 3 and 20, the text reads "Increase 20%
         // of physical attack for 3 turn".
@@ -1061,10 +1061,9 @@ public class LanguageMgr : MonoBehaviour {
         case 299: return "This is the end of explanation\n Let’s try for the first place!!";
         case 300: return "The same name already exists.";
         case 301: return "The same address already exists.";
-        // Shown with an email address after it here, while the Korean entry at the same index
-        // begins with a particle that follows the address. The caller joins the two pieces in one
-        // fixed order for every language.
-        case 302: return "Please enter the code sent to";
+        // The caller puts the email address before this text for every language, as the Korean
+        // entry at the same index expects.
+        case 302: return ": Please enter the code sent to this address.";
         case 303: return "This email does not exist.";
         case 304: return "This is not a valid code.";
         case 305: return "Please enter your recovery code.";

@@ -27,9 +27,10 @@ public class ServerData : MonoBehaviour
 
     public void OnReqCode()
     {
-        // int.Parse throws on empty or non-numeric input and on values beyond the int range; zero
-        // and negatives are silently ignored.
-        int Value = int.Parse(InputCode.text);
+        // Empty, non-numeric or out-of-range input reads as zero; zero and negatives are silently
+        // ignored.
+        int Value;
+        int.TryParse(InputCode.text, out Value);
         if (Value > 0)
         {
             SaveServer.SAVE_LOADDATA_REQ(Value);

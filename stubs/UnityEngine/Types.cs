@@ -187,6 +187,8 @@ namespace UnityEngine
         [NonSerialized] Material m_material;
         /// <summary>This renderer's own material, made on first use.</summary>
         public Material material => m_material ??= new Material { name = name };
+        /// <summary>This renderer's materials: its one material.</summary>
+        public Material[] materials => new[] { material };
     }
 
     public class Material : Object
