@@ -49,12 +49,13 @@ public class BattleCardFlow : MonoBehaviour
 
         }
         // 맨 앞에 대기 맨앞카드로 넣음
-        ImageList[ImageList.Length - 1].image.sprite = img;
-        ImageList[ImageList.Length - 1].Typeimage.sprite = typeimg;
-        ImageList[ImageList.Length - 1].GradeText.text = text;
-        Image Frame2 = ImageList[ImageList.Length - 1].Frameimage;
+        BattleCardSlot last = ImageList[ImageList.Length - 1];
+        last.image.sprite = img;
+        last.Typeimage.sprite = typeimg;
+        last.GradeText.text = text;
+        Image Frame2 = last.Frameimage;
         Color value2 = Color;
-        ImageList[ImageList.Length - 1].GradeText.color = value2;
+        last.GradeText.color = value2;
         Frame2.color = value2;
     }
 }

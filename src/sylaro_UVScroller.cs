@@ -8,6 +8,7 @@ public class sylaro_UVScroller : MonoBehaviour
     public int targetMaterialSlot;
 
     private Renderer myrender;
+    private Material targetMaterial;
     private float timeWentX = 0f;
     private float timeWentY = 0f;
 
@@ -15,6 +16,8 @@ public class sylaro_UVScroller : MonoBehaviour
     void Start()
     {
         myrender = GetComponent<Renderer>();
+        // Renderer.materials makes a new array on each call, so the slot's material is taken once.
+        targetMaterial = myrender.materials[targetMaterialSlot];
     }
 
     // Update is called once per frame
@@ -25,7 +28,7 @@ public class sylaro_UVScroller : MonoBehaviour
         timeWentY += Time.deltaTime * speedY;
         timeWentX += Time.deltaTime * speedX;
 
-        myrender.materials[targetMaterialSlot].SetTextureOffset("_MainTex", new Vector2(timeWentX, timeWentY));
+        targetMaterial.SetTextureOffset("_MainTex", new Vector2(timeWentX, timeWentY));
     }
 
 }
