@@ -1,5 +1,5 @@
-// Tests of the battle-menu jobs (../shared/jobs.md J3 battle part, J12-J22, J28, J29): each plays
-// scene 1 as the example builds it, against the server stand-in, with the host's taps and typing.
+// Tests of the battle-menu jobs: each plays scene 1 as the example builds it, against the server
+// stand-in, with the host's taps and typing.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -28,7 +28,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J03_BattleMenuTutorialRunsScriptThreeThenSetsSt3()
+    public void BattleMenuTutorialRunsScriptThreeThenSetsSt3()
     {
         using (Harness h = new Harness())
         {
@@ -66,7 +66,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J12_NameIsMaskedRegisteredAndATakenNameRefused()
+    public void NameIsMaskedRegisteredAndATakenNameRefused()
     {
         using (Harness h = new Harness())
         {
@@ -99,7 +99,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J13_MailIsRegisteredAndTheMainServerShown()
+    public void MailIsRegisteredAndTheMainServerShown()
     {
         using (Harness h = new Harness())
         {
@@ -117,7 +117,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J14_AccountIsRecoveredWithTheMailedCode()
+    public void AccountIsRecoveredWithTheMailedCode()
     {
         using (Harness h = new Harness())
         {
@@ -157,7 +157,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J15_JoiningSetsTheMatchTimerAndPricesThenSendsTheName()
+    public void JoiningSetsTheMatchTimerAndPricesThenSendsTheName()
     {
         using (Harness h = new Harness(matchSeconds: 90))
         {
@@ -191,7 +191,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J16_MarketBuysAndSellsAtThePriceThatTheRoundsMove()
+    public void MarketBuysAndSellsAtThePriceThatTheRoundsMove()
     {
         using (Harness h = new Harness(priceSeconds: 3))
         {
@@ -237,7 +237,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J17_ShopSpendsCoinsOnAnItemThatIsEquipped()
+    public void ShopSpendsCoinsOnAnItemThatIsEquipped()
     {
         using (Harness h = new Harness())
         {
@@ -276,7 +276,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J18_CountdownStartsAFightWhoseResultIsReported()
+    public void CountdownStartsAFightWhoseResultIsReported()
     {
         using (Harness h = new Harness(matchSeconds: 75))
         {
@@ -306,7 +306,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J19_RankRowsTeamsAndTheOwnTeamFilter()
+    public void RankRowsTeamsAndTheOwnTeamFilter()
     {
         using (Harness h = new Harness())
         {
@@ -332,7 +332,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J20_ChatLinesAreMaskedPacedAndStopForABlockedName()
+    public void ChatLinesAreMaskedPacedAndStopForABlockedName()
     {
         using (Harness h = new Harness())
         {
@@ -356,7 +356,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J21_MatchEndDoublesTheLeadingTeamsPointsAndReportsThem()
+    public void MatchEndDoublesTheLeadingTeamsPointsAndReportsThem()
     {
         using (Harness h = new Harness(matchSeconds: 4))
         {
@@ -381,7 +381,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J22_SaveCodeRestoresTheSavedValue()
+    public void SaveCodeRestoresTheSavedValue()
     {
         using (Harness h = new Harness())
         {
@@ -406,7 +406,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J28_PopupsCardStripRotationsAndStats()
+    public void PopupsCardStripRotationsAndStats()
     {
         using (Harness h = new Harness())
         {
@@ -462,7 +462,7 @@ public class BattleJobTests
     }
 
     [Fact]
-    public void J29_BannedAccountIsToldAndTheGameQuits()
+    public void BannedAccountIsToldAndTheGameQuits()
     {
         using (Harness h = new Harness())
         {

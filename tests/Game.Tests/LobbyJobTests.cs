@@ -1,5 +1,4 @@
-// The lobby jobs of jobs.md (J1, J2, J3 lobby part, J4-J11, J23-J27), each through the scenes the
-// example's builders make, against the server stand-in.
+// The lobby jobs, each through the scenes the example's builders make, against the server stand-in.
 using System;
 using System.Linq;
 using FreeNet;
@@ -25,7 +24,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J1_LaunchPicksSceneByTutorialStage()
+    public void LaunchPicksSceneByTutorialStage()
     {
         using (Harness h = new Harness())
         {
@@ -41,7 +40,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J2_FirstTutorialTalksThenSavesStageAndLoadsLobby()
+    public void FirstTutorialTalksThenSavesStageAndLoadsLobby()
     {
         using (Harness h = new Harness())
         {
@@ -95,7 +94,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J3_LobbyTutorialMarksButtonsThroughTheStore()
+    public void LobbyTutorialMarksButtonsThroughTheStore()
     {
         using (Harness h = new Harness())
         {
@@ -126,7 +125,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J3_LobbyTutorialSkipsTheStoreWithLittleGold()
+    public void LobbyTutorialSkipsTheStoreWithLittleGold()
     {
         using (Harness h = new Harness())
         {
@@ -140,7 +139,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J4_RankServerChecksVersionAndLoadsThePlayer()
+    public void RankServerChecksVersionAndLoadsThePlayer()
     {
         using (Harness h = new Harness())
         {
@@ -167,7 +166,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J5_LobbyRankingsFillRowsAndWait120Seconds()
+    public void LobbyRankingsFillRowsAndWait120Seconds()
     {
         using (Harness h = new Harness())
         {
@@ -193,7 +192,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J6_WeeklyRewardOnce()
+    public void WeeklyRewardOnce()
     {
         using (Harness h = new Harness())
         {
@@ -212,7 +211,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J7_CouponRefusedThenServerAnswers()
+    public void CouponRefusedThenServerAnswers()
     {
         using (Harness h = new Harness())
         {
@@ -239,7 +238,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J8_CardPackBoughtOpenedOrRefused()
+    public void CardPackBoughtOpenedOrRefused()
     {
         using (Harness h = new Harness())
         {
@@ -305,7 +304,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J9_CardCollectionListsMarksAndFilters()
+    public void CardCollectionListsMarksAndFilters()
     {
         using (Harness h = new Harness())
         {
@@ -326,7 +325,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J10_DeckEditingOnANewInstallIsKeptAfterARestart()
+    public void DeckEditingOnANewInstallIsKeptAfterARestart()
     {
         using (Harness h = new Harness())
         {
@@ -367,7 +366,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J11_GamePlayShowsTheBattleMenu()
+    public void GamePlayShowsTheBattleMenu()
     {
         using (Harness h = new Harness())
         {
@@ -383,7 +382,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J23_SoundSettingsSavedAndRestored()
+    public void SoundSettingsSavedAndRestored()
     {
         using (Harness h = new Harness())
         {
@@ -413,7 +412,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J24_LabelsFollowTheSystemLanguage()
+    public void LabelsFollowTheSystemLanguage()
     {
         using (Harness h = new Harness(lang: "ko_KR.UTF-8"))
         {
@@ -431,7 +430,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J25_MenusMessagesTipsAndReconnect()
+    public void MenusMessagesTipsAndReconnect()
     {
         using (Harness h = new Harness())
         {
@@ -475,7 +474,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J26_GemPurchaseUnpaidOrUnvalidatedGivesNothing()
+    public void GemPurchaseUnpaidOrUnvalidatedGivesNothing()
     {
         using (Harness h = new Harness())
         {
@@ -500,7 +499,7 @@ public class LobbyJobTests
     }
 
     [Fact]
-    public void J27_RewardedAdGivesGold()
+    public void RewardedAdGivesGold()
     {
         using (Harness h = new Harness())
         {
