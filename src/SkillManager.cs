@@ -79,7 +79,7 @@ public class SkillManager : MonoBehaviour
             default : return 0;
         }
     }
-    #region GetSKillGradeTxt & GetSkillColor & GetSkillGrade
+    #region GetSkillGradeText & GetSkillGradecColor & GetSkillGrade
     /// <summary>
     /// Labels follow the grades 0 to 4. GetSkillGrade only returns 0 to 4, so the empty default is
     /// not reached through the shown code.
