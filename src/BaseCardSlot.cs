@@ -26,10 +26,9 @@ public class BaseCardSlot : MonoBehaviour
         image.sprite = ImgManager.current.GetLoadImage(CardIndex);
         Typeimage.sprite = ImgManager.current.GetCardTypeSprite(SkillManager.current.GetSkillProperty(CardIndex));
         GradeText.text = SkillManager.current.GetSkillGradeText(CardIndex);
-        Image Imagedata = FrameImage;
         Color rarityColor = SkillManager.current.GetSkillGradecColor(CardIndex);
         GradeText.color = rarityColor;
-        Imagedata.color = rarityColor;
+        FrameImage.color = rarityColor;
     }
 
     public void SetSelectEffectEnable(bool active)

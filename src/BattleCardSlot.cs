@@ -27,9 +27,8 @@ public class BattleCardSlot : MonoBehaviour
         image.sprite = ImgManager.current.GetLoadImage(CardIndex);
         Typeimage.sprite = ImgManager.current.GetCardTypeSprite(SkillManager.current.GetSkillProperty(CardIndex));
         GradeText.text = SkillManager.current.GetSkillGradeText(CardIndex);
-        Image Imagedata = Frameimage;
         Color RarityColor = SkillManager.current.GetSkillGradecColor(CardIndex);
         GradeText.color = RarityColor;
-        Imagedata.color = RarityColor;
+        Frameimage.color = RarityColor;
     }
 }

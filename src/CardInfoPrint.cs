@@ -42,10 +42,9 @@ public class CardInfoPrint : MonoBehaviour
     /// </summary>
     void Start()
     {
-        Image Imagedata = StateCharImage;
         Sprite CharSprite = ImgManager.current.GetLoadImage(CardManager.current.GetCardIndex(0));
         LsatCharImage.sprite = CharSprite;
-        Imagedata.sprite = CharSprite;
+        StateCharImage.sprite = CharSprite;
     }
 
 
@@ -73,10 +72,9 @@ public class CardInfoPrint : MonoBehaviour
         PropertyImage.sprite = ImgManager.current.GetCardTypeSprite(SkillManager.current.GetSkillProperty(index));
 
         GradeText.text = SkillManager.current.GetSkillGradeText(SelectIndex);
-        Image Imagedata = FrameImage;
         Color rarityColor = SkillManager.current.GetSkillGradecColor(SelectIndex);
         GradeText.color = rarityColor;
-        Imagedata.color = rarityColor;
+        FrameImage.color = rarityColor;
         InfoWindow.SetActive(true);
     }
 
@@ -91,25 +89,24 @@ public class CardInfoPrint : MonoBehaviour
     /// </summary>
     public void OnUsingClick()
     {
-        int[] Array = CardManager.current.GetCard();
+        int[] deck = CardManager.current.GetCard();
 
-        for (int i=0; i < Array.Length;i++)
+        for (int i=0; i < deck.Length;i++)
         {
-            if(Array[i] == SelectIndex)
+            if(deck[i] == SelectIndex)
             {
-                // Must run before the write below, while Array[SelectSlot] still holds the old
+                // Must run before the write below, while deck[SelectSlot] still holds the old
                 // card, because GetCard returns the live array.
-                CardManager.current.SetCardIndex(i, Array[SelectSlot]);
+                CardManager.current.SetCardIndex(i, deck[SelectSlot]);
                 break;
             }
         }
         SoundManager.current.UIClick(14);
         CardManager.current.SetCardIndex(SelectSlot, SelectIndex);
 
-        Image Imagedata = StateCharImage;
         Sprite CharSprite = CharImage.sprite;
         LsatCharImage.sprite = CharSprite;
-        Imagedata.sprite = CharSprite;
+        StateCharImage.sprite = CharSprite;
     }
 
     public void OnChangeClick()

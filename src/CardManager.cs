@@ -17,7 +17,7 @@ public class CardManager : MonoBehaviour
     /// <summary>
     /// -1 marks an empty position.
     /// </summary>
-    private int[] CardInfo = new int[8];
+    private int[] CardInfo = new int[GlovalData.MAXCARDSLOT];
 
     public int[] GetCard()
     {
@@ -94,12 +94,12 @@ public class CardManager : MonoBehaviour
         // First run: all four decks get the same default eight cards.
         if (SelectSlot == -100)       // 초기 데이터가 존재하지 않을경우
         {
-            int[] TempData = { 0, 5, 10, 15, 30, 45, 70, 100};
+            int[] defaultDeck = { 0, 5, 10, 15, 30, 45, 70, 100};
             for(int i = 0; i < 4 ; i++)
             {
-                for(int j = 0; j < TempData.Length; j++)
+                for(int j = 0; j < defaultDeck.Length; j++)
                 {
-                    SaveCardSlot(i, j, TempData[j]);
+                    SaveCardSlot(i, j, defaultDeck[j]);
                 }
             }
             // Deck 1 is saved as the chosen deck, so SetCardIndex writes under "Slot0".
@@ -110,7 +110,7 @@ public class CardManager : MonoBehaviour
 
         string SlotKeyValue = "Slot" + SelectSlot;
 
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < GlovalData.MAXCARDSLOT; i++)
         {
             int cardIndex = DataManager.current.GetInt(SlotKeyValue + i);
             if (HoldingCard.current != null)
@@ -119,18 +119,17 @@ public class CardManager : MonoBehaviour
                 // defaults are loaded into every position.
                 if (!HoldingCard.current.CheckCard(cardIndex))
                 {
-                    int[] TempData = { 0, 5, 10, 15, 30, 45, 70, 100 };
+                    int[] defaultDeck = { 0, 5, 10, 15, 30, 45, 70, 100 };
                     for (int j = 0; j < 4; j++)
                     {
-                        for (int k = 0; k < TempData.Length; k++)
+                        for (int k = 0; k < defaultDeck.Length; k++)
                         {
-                            SaveCardSlot(j, k, TempData[k]);
+                            SaveCardSlot(j, k, defaultDeck[k]);
                         }
                     }
-                    SelectSlot = 0;
-                    for (int k = 0; k < TempData.Length; k++)
+                    for (int k = 0; k < defaultDeck.Length; k++)
                     {
-                        SetCardIndex(k, TempData[k]);
+                        SetCardIndex(k, defaultDeck[k]);
                     }
                     return;
                 }

@@ -28,10 +28,9 @@ public class CardContant : MonoBehaviour
         SkillType.sprite = ImgManager.current.GetCardTypeSprite(SkillManager.current.GetSkillProperty(index));
 
         GradeText.text = SkillManager.current.GetSkillGradeText(index);
-        Image Imagedata = FrameImage;
         Color rarityColor = SkillManager.current.GetSkillGradecColor(index);
         GradeText.color = rarityColor;
-        Imagedata.color = rarityColor;
+        FrameImage.color = rarityColor;
 
         // Flags are only ever switched on; a fresh clone is created on every refresh so they never
         // need to be switched off.
@@ -70,16 +69,16 @@ public class HoldingCard : MonoBehaviour
 
     private bool FirstRecvNew = false;
 
-    List<int> tempData = new List<int>();
+    List<int> ownedCards = new List<int>();
 
     /// <summary>
-    /// tempData holds the owned card ids in ascending order.
+    /// ownedCards is kept in ascending order.
     /// </summary>
     public bool CheckCard(int cardIndex)
     {
-        for (int i = 0; i< tempData.Count;i++)
+        for (int i = 0; i< ownedCards.Count;i++)
         {
-            if(tempData[i] == cardIndex)
+            if(ownedCards[i] == cardIndex)
             {
                 return true;
             }
@@ -103,13 +102,11 @@ public class HoldingCard : MonoBehaviour
 
     public bool CheckData(int index, long data)
     {
-        long temp = 1;
         // Bit index + 1 is tested, so card i of a word is bit i+1 and bit 0 is never used. Shift
         // binds tighter than addition, so index 63 gives a shift of 64, which C# masks to 0 and
         // tests bit 0.
-        temp = temp << index + 1;
-        long temp2 = data & temp;
-        if (temp2 != 0)
+        long mask = 1L << index + 1;
+        if ((data & mask) != 0)
         {
             return true;
         }
@@ -137,32 +134,32 @@ public class HoldingCard : MonoBehaviour
         if (PreCardList != null)
             FirstRecvNew = true;
 
-        PreCardList = new List<int>(tempData);
+        PreCardList = new List<int>(ownedCards);
 
-        int Count = tempData.Count;
+        int previousCount = ownedCards.Count;
 
-        tempData.Clear();
+        ownedCards.Clear();
 
-        int num = 0;
+        int word = 0;
 
         for (int i=0;i < GlovalData.MAXCARD;i++)
         {
             // Card 70 reads word 1 at position 6; Carddata must hold at least ceil(MAXCARD/64)
             // words.
-            num = i / 64;
-            if (CheckData(i - (num * 64), Carddata[num]))
+            word = i / 64;
+            if (CheckData(i - (word * 64), Carddata[word]))
             {
-                tempData.Add(i);
+                ownedCards.Add(i);
             }
         }
 
         // An empty previous list counts as first login, so gaining cards then sets no flag.
-        if(Count != 0 && Count < tempData.Count)
+        if(previousCount != 0 && previousCount < ownedCards.Count)
         {
             IsnewCard = true;
         }
 
-        GetCardText.text = LanguageMgr.current.GetMsg(43) + ":" + tempData.Count + "/" + GlovalData.MAXCARD;
+        GetCardText.text = LanguageMgr.current.GetMsg(43) + ":" + ownedCards.Count + "/" + GlovalData.MAXCARD;
 
         RefreshCardList();
     }
@@ -172,10 +169,6 @@ public class HoldingCard : MonoBehaviour
         if(IsnewCard)
         {
             NewImageManager.current.ActiveNewImage(0);
-        }
-        else
-        {
-
         }
         IsnewCard = false;
     }
@@ -195,42 +188,42 @@ public class HoldingCard : MonoBehaviour
         GameObject clone = null;
         int[] Decklist = CardManager.current.GetCard();
 
-        bool SortIn = false;
+        bool filteredOut = false;
         bool isUse = false;
         // Not reset per card, so once true it stays true for later cards in the same pass.
         bool isNew = false;
 
-        for (int i = 0; i < tempData.Count; i++)
+        for (int i = 0; i < ownedCards.Count; i++)
         {
-            SortIn = false;
+            filteredOut = false;
             isUse = false;
 
             for (int j = 0; j < Decklist.Length; j++)
             {
                 // Filter value 0 shows all; other values must equal a skill property.
-                if (CardSortDown.value != 0 && CardSortDown.value != SkillManager.current.GetSkillProperty(tempData[i]))
+                if (CardSortDown.value != 0 && CardSortDown.value != SkillManager.current.GetSkillProperty(ownedCards[i]))
                 {
-                    SortIn = true;
+                    filteredOut = true;
                     break;
                 }
 
 
-                if (tempData[i] == Decklist[j])
+                if (ownedCards[i] == Decklist[j])
                 {
                     isUse = true;       // 이미 덱에 들어가 있는 카드
                     break;
                 }
             }
 
-            if (!SortIn)
+            if (!filteredOut)
             {
                 if (FirstRecvNew)
                 {
-                    isNew = !CheckCardPre(tempData[i]);
+                    isNew = !CheckCardPre(ownedCards[i]);
                 }
 
                 clone = Instantiate(CardPrefab, CardListChild);
-                clone.GetComponent<CardContant>().OnInit(tempData[i], isUse , isNew);
+                clone.GetComponent<CardContant>().OnInit(ownedCards[i], isUse , isNew);
             }
         }
 
