@@ -93,9 +93,9 @@ public class CardOpenWindow : MonoBehaviour {
         CardType.sprite = ImgManager.current.GetCardTypeSprite(SkillManager.current.GetSkillProperty(CardIndex));
         GradeText.text = SkillManager.current.GetSkillGradeText(CardIndex);
 
-        Color tmpColor = SkillManager.current.GetSkillGradecColor(CardIndex);
-        GradeText.color = tmpColor;
-        FrameImage.color = tmpColor;
+        Color rarityColor = SkillManager.current.GetSkillGradecColor(CardIndex);
+        GradeText.color = rarityColor;
+        FrameImage.color = rarityColor;
 
 
 

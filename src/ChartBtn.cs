@@ -29,8 +29,8 @@ public class ChartBtn : MonoBehaviour {
     /// Sum of everything paid and number of units bought; both reset to 0 once the holding is sold
     /// out.
     /// </summary>
-    private int iAverPrice = 0;// 총 가격
-    private int iAverCount = 0;// 총 개수
+    private int totalPrice = 0;// 총 가격
+    private int totalCount = 0;// 총 개수
 
     private void Start()
     {
@@ -72,11 +72,11 @@ public class ChartBtn : MonoBehaviour {
     public void InfoUpdate(int newPrice)
     {
         // Compares against the old price, so this must run before SetCurrentPrice overwrites it.
-        int oriNewPrice = newPrice - GetPrice();
+        int priceChange = newPrice - GetPrice();
 		// With an old price of 0 there is no percentage, so the arrow and text are left unchanged.
 		if (GetPrice() != 0) {
 			// A zero change takes the falling branch, with a green, flipped arrow.
-			if (oriNewPrice > 0) {
+			if (priceChange > 0) {
 				ArrowImage.transform.localScale = new Vector3 (1, 1, 1);
 				Lastcolor = Color.red;
 			} else {
@@ -84,7 +84,7 @@ public class ChartBtn : MonoBehaviour {
 				Lastcolor = Color.green;
 			}
 			// From 50 to 60 this shows the change of 10, then (20)%.
-			TransPercent.text = oriNewPrice + LanguageMgr.current.GetMsg(27) + "(" + Mathf.RoundToInt ((float)oriNewPrice / GetPrice () * 100) + ")%";
+			TransPercent.text = priceChange + LanguageMgr.current.GetMsg(27) + "(" + Mathf.RoundToInt ((float)priceChange / GetPrice () * 100) + ")%";
 		}
         SetCurrentPrice(newPrice);
         CountPrint();
@@ -100,14 +100,14 @@ public class ChartBtn : MonoBehaviour {
     }
     public void CountPrint() {
         int iCount = DataManager.current.GetInt("item" + EventIndex);
-        if (iAverCount == 0)
+        if (totalCount == 0)
         {
             // With no recorded buys the average shows 0G, which avoids a division by zero.
             AverPrice.text = iCount + LanguageMgr.current.GetMsg(27) + "(" + (iCount * GetPrice()) + "G)," + LanguageMgr.current.GetMsg(145) + ":0G";
         }
         else
         {
-            AverPrice.text = iCount + LanguageMgr.current.GetMsg(27) + "(" + (iCount * GetPrice()) + "G)," + LanguageMgr.current.GetMsg(145) + ":" + (iAverPrice / iAverCount) + "G";
+            AverPrice.text = iCount + LanguageMgr.current.GetMsg(27) + "(" + (iCount * GetPrice()) + "G)," + LanguageMgr.current.GetMsg(145) + ":" + (totalPrice / totalCount) + "G";
         }
     }
     public void BuyItem(int amount) {
@@ -129,8 +129,8 @@ public class ChartBtn : MonoBehaviour {
             TopUI.current.OnReDraw();
             // Purchases add to TopUI's total as a positive amount; sales pass a negative one.
             TopUI.current.AddTotal(allPrice);
-            iAverPrice += allPrice;
-            iAverCount += amount;
+            totalPrice += allPrice;
+            totalCount += amount;
             CountPrint();
             SoundManager.current.UIClick((int)UISOUND.BUY);
         }
@@ -157,8 +157,8 @@ public class ChartBtn : MonoBehaviour {
             // reaches zero.
             if (DataManager.current.GetInt("item" + EventIndex) == 0)
             {
-                iAverPrice = 0;
-                iAverCount = 0;
+                totalPrice = 0;
+                totalCount = 0;
             }
             CountPrint();
             SoundManager.current.UIClick((int)UISOUND.SELL);

@@ -10,7 +10,7 @@ public class IDSetting : MonoBehaviour
     public GameObject LoginServer;
     public GameObject MainServer;
 
-    string tmpname = string.Empty;
+    string pendingName = string.Empty;
     bool IsSend = false;
     public GameObject SendWindow;
     public Text NameText;
@@ -46,7 +46,6 @@ public class IDSetting : MonoBehaviour
             }
             else if (DataManager.current.GetString("Mail") == "???")
             {
-                string email2 = DataManager.current.GetString("Mail");
                 EmailJoinObj.SetActive(true);
             }
         }
@@ -72,15 +71,14 @@ public class IDSetting : MonoBehaviour
 
         SoundManager.current.UIClick(3);
         SendWindow.SetActive(true);
-        tmpname = NameText.text = name;
-        return;
+        pendingName = NameText.text = name;
 
     }
     public void SendData()
     {
         if (IsSend) return ;
 
-        CPacketSender.DB_IDJOIN_REQ_SEND(tmpname);
+        CPacketSender.DB_IDJOIN_REQ_SEND(pendingName);
         IsSend = true;
         SendWindow.SetActive(false);
     }
@@ -93,7 +91,7 @@ public class IDSetting : MonoBehaviour
 
     public void ChangeName()
     {
-        DataManager.current.SetString("ID", tmpname);
+        DataManager.current.SetString("ID", pendingName);
         JoinEnd();
     }
 
@@ -104,7 +102,6 @@ public class IDSetting : MonoBehaviour
         SoundManager.current.UIClick(3);
         SendMailWindow.SetActive(true);
         email = MailText.text = mail;
-        return;
 
     }
     public void SendEmalData()

@@ -16,7 +16,7 @@ public class LobbyRankWindow : MonoBehaviour
 
     private bool Reward;
     public GameObject RewardWindow;
-    public UnityEngine.UI.Text RewardText;
+    public Text RewardText;
 
     private void Awake()
     {

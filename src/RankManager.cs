@@ -61,12 +61,12 @@ public class RankManager : MonoBehaviour
         RankTimer.value = RankTimer.maxValue = 27f;
     }
     /// <summary>
-    /// TeamIndex must be 0..3.
+    /// team must be 0..3.
     /// </summary>
-    public void SetTeamInfo(int TeamIndex, int count, int point)
+    public void SetTeamInfo(int team, int count, int point)
     {
-        TeamCount[TeamIndex] = count;
-        TeamPoint[TeamIndex] = point;
+        TeamCount[team] = count;
+        TeamPoint[team] = point;
     }
     /// <summary>
     /// Ties keep the lower index, and all-zero points give -1, which matches no team.
@@ -74,16 +74,16 @@ public class RankManager : MonoBehaviour
     public bool GetMostTeamId()
     {
         int maxpoint = 0;
-        int TeamIndex = -1;
+        int mostTeam = -1;
         for (int i = 0; i < TeamPoint.Length; i++)
         {
             if (TeamPoint[i] > maxpoint)
             {
                 maxpoint = TeamPoint[i];
-                TeamIndex = i;
+                mostTeam = i;
             }
         }
-        if (TeamIndex == BattleManager.current.TeamWindow.TeamIndex)
+        if (mostTeam == BattleManager.current.TeamWindow.TeamIndex)
             return true;
         return false;
     }

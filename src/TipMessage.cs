@@ -35,7 +35,7 @@ public class TipMessage : MonoBehaviour
     /// </summary>
     public void TipIconSetting(GameObject obj)
     {
-        TipIcon.sprite = obj.gameObject.GetComponent<Image>().sprite;
+        TipIcon.sprite = obj.GetComponent<Image>().sprite;
     }
 
     /// <summary>

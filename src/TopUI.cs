@@ -44,8 +44,7 @@ public class TopUI : MonoBehaviour {
         {
             DataManager.current.SetInt("item" + i.ToString(), 0);
         }
-        int Money_Temp = 3000;
-        DataManager.current.SetInt("Money", Money_Temp);
+        DataManager.current.SetInt("Money", 3000);
 
         // Redrawn after the reset so the labels show the new Money.
         OnReDraw();
