@@ -25,7 +25,7 @@ public class BattleData : MonoBehaviour
     
     public Transform DmPos;                      //데미지 텍스트 출력 할 위치
 
-    int[] CardInfoSq = new int[8];              // 카드 인덱스를 저장한 배열
+    int[] CardInfoSq = new int[GlovalData.MAXCARDSLOT];              // 카드 인덱스를 저장한 배열
 
     int CardFlow;                               //현재 카드 위치 저장
     List<BuffData> BuffList = new List<BuffData>();
@@ -56,9 +56,9 @@ public class BattleData : MonoBehaviour
         SecurityHp = SecurityValue.SecureInt((int)Hp);
 
     }
-    void AddHp(float damage)
+    void AddHp(float amount)
     {
-        Hp += damage;
+        Hp += amount;
         SecurityHp = SecurityValue.SecureInt((int)Hp);
     }
 
@@ -262,13 +262,13 @@ public class BattleData : MonoBehaviour
         float totalHp = GetTotal(BATTLESTAT.MAXHP);
         // Heals a fraction of max health, e.g. 0.2 of 500 gives 100, then clamps at max; the
         // printed number is the unclamped amount.
-        float damage = skData.data * totalHp;
-        AddHp(damage);
+        float heal = skData.data * totalHp;
+        AddHp(heal);
         if (Hp >= totalHp)
         {
             SetHp(totalHp);
         }
-        DamagePrint(damage, Color.green);
+        DamagePrint(heal, Color.green);
     }
     public void SPHEAL(SkillData skData)
     {
@@ -277,13 +277,13 @@ public class BattleData : MonoBehaviour
 
         float totalHp = GetTotal(BATTLESTAT.MAXHP);
         // Heals a fraction of missing health, e.g. 0.5 with 300 of 500 gives 100.
-        float damage = skData.data * (totalHp - Hp);
-        AddHp(damage);
+        float heal = skData.data * (totalHp - Hp);
+        AddHp(heal);
         if (Hp >= totalHp)
         {
             SetHp(totalHp);
         }
-        DamagePrint(damage, Color.green);
+        DamagePrint(heal, Color.green);
     }
     public bool TakeMaxHPMVoming(BattleData otherInfo, SkillData skData)
     {
@@ -500,11 +500,10 @@ public class BattleData : MonoBehaviour
     float ArmorCalc(float AtkDam, float HitArm)
     {
         float damage = AtkDam;
-        float armVal = HitArm;
 
         // Each armor point removes 1.3 damage, never below zero: 50 damage against 20 armor leaves
         // 24, against 40 armor leaves 0.
-        damage -= armVal * 1.3f;
+        damage -= HitArm * 1.3f;
 
         if (damage < 0)
         {

@@ -154,9 +154,9 @@ public class BattleManager : MonoBehaviour
         // Skilldata[k] is the card that side k is playing now; its Time field counts down as that
         // card's cooldown.
         SkillData[] Skilldata = new SkillData[2];
-        // IsFirst[i] stays false until side i first fires, so the card drawn before the loop is
+        // hasActed[i] stays false until side i first fires, so the card drawn before the loop is
         // used before any new card is drawn.
-        bool[] IsFirst = new bool[2];
+        bool[] hasActed = new bool[2];
 
         int Skillidx = 0;
         for (int k = 0; k < Skilldata.Length; k++)
@@ -166,11 +166,11 @@ public class BattleManager : MonoBehaviour
             userdata[k].SetImage(ImgManager.current.GetLoadImage(Skillidx));
         }
 
-        bool EndGame = true;
+        bool playing = true;
         int DieCount = 0;
         // Each pass is one round: both cooldowns tick first, then each side whose cooldown reached
         // 0 acts, side 0 before side 1.
-        while (EndGame)
+        while (playing)
         {
             // 한 턴이 완료됨
             GameTurn++;
@@ -191,7 +191,7 @@ public class BattleManager : MonoBehaviour
                 {
                     
                     // 처음이아니라면 다음카드세팅
-                    if (IsFirst[i])
+                    if (hasActed[i])
                     {
                         Skillidx = userdata[i].GetCardIndex();
                         Skilldata[i] = SkillManager.current.GetSkill(Skillidx);
@@ -200,7 +200,7 @@ public class BattleManager : MonoBehaviour
                     }
                     else
                     {
-                        IsFirst[i] = true;
+                        hasActed[i] = true;
                     }
                     
                     // With only two sides the target is always the other index.
@@ -235,62 +235,62 @@ public class BattleManager : MonoBehaviour
                             userdata[i].MAXHeal(Skilldata[i]);
                             break;
                         case SKILLTYPE.NARMORUP:
-                            BuffData bufd = new BuffData();
-                            bufd.type = BATTLESTAT.NARMOR;
-                            bufd.BuffTime = Skilldata[i].BuffTime;
+                            BuffData nArmorUpBuff = new BuffData();
+                            nArmorUpBuff.type = BATTLESTAT.NARMOR;
+                            nArmorUpBuff.BuffTime = Skilldata[i].BuffTime;
                             // Buff size scales with the caster's base stat, e.g. data 0.2 on a
                             // base armor of 50 gives +10 for BuffTime.
-                            bufd.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NARMOR);
-                            userdata[i].AddBuff(bufd);
+                            nArmorUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NARMOR);
+                            userdata[i].AddBuff(nArmorUpBuff);
                             break;
                         case SKILLTYPE.MARMORUP:
-                            BuffData bufc = new BuffData();
-                            bufc.type = BATTLESTAT.MARMOR;
-                            bufc.BuffTime = Skilldata[i].BuffTime;
-                            bufc.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MARMOR);
-                            userdata[i].AddBuff(bufc);
+                            BuffData mArmorUpBuff = new BuffData();
+                            mArmorUpBuff.type = BATTLESTAT.MARMOR;
+                            mArmorUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            mArmorUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MARMOR);
+                            userdata[i].AddBuff(mArmorUpBuff);
                             break;
                         case SKILLTYPE.TARMORUP:
-                            BuffData bufb = new BuffData();
-                            bufb.type = BATTLESTAT.NARMOR;
-                            bufb.BuffTime = Skilldata[i].BuffTime;
-                            bufb.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NARMOR);
-                            userdata[i].AddBuff(bufb);
+                            BuffData tArmorUpBuff = new BuffData();
+                            tArmorUpBuff.type = BATTLESTAT.NARMOR;
+                            tArmorUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            tArmorUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NARMOR);
+                            userdata[i].AddBuff(tArmorUpBuff);
                             yield return new WaitForSeconds(0.2f);
-                            bufb = new BuffData();
-                            bufb.type = BATTLESTAT.MARMOR;
-                            bufb.BuffTime = Skilldata[i].BuffTime;
-                            bufb.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MARMOR);
-                            userdata[i].AddBuff(bufb);
+                            tArmorUpBuff = new BuffData();
+                            tArmorUpBuff.type = BATTLESTAT.MARMOR;
+                            tArmorUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            tArmorUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MARMOR);
+                            userdata[i].AddBuff(tArmorUpBuff);
                             break;
                         case SKILLTYPE.NARMORDOWN:
-                            BuffData bufe = new BuffData();
-                            bufe.type = BATTLESTAT.NARMOR;
-                            bufe.BuffTime = Skilldata[i].BuffTime;
+                            BuffData nArmorDownBuff = new BuffData();
+                            nArmorDownBuff.type = BATTLESTAT.NARMOR;
+                            nArmorDownBuff.BuffTime = Skilldata[i].BuffTime;
                             // The minus sign turns the same formula into a debuff, sized by the
                             // target's own base stat.
-                            bufe.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NARMOR);
-                            userdata[target].AddBuff(bufe);
+                            nArmorDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NARMOR);
+                            userdata[target].AddBuff(nArmorDownBuff);
                             break;
                         case SKILLTYPE.MARMORDOWN:
-                            BuffData bufa = new BuffData();
-                            bufa.type = BATTLESTAT.MARMOR;
-                            bufa.BuffTime = Skilldata[i].BuffTime;
-                            bufa.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MARMOR);
-                            userdata[target].AddBuff(bufa);
+                            BuffData mArmorDownBuff = new BuffData();
+                            mArmorDownBuff.type = BATTLESTAT.MARMOR;
+                            mArmorDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            mArmorDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MARMOR);
+                            userdata[target].AddBuff(mArmorDownBuff);
                             break;
                         case SKILLTYPE.TARMORDOWN:
-                            BuffData bufg = new BuffData();
-                            bufg.type = BATTLESTAT.NARMOR;
-                            bufg.BuffTime = Skilldata[i].BuffTime;
-                            bufg.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NARMOR);
-                            userdata[target].AddBuff(bufg);
+                            BuffData tArmorDownBuff = new BuffData();
+                            tArmorDownBuff.type = BATTLESTAT.NARMOR;
+                            tArmorDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            tArmorDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NARMOR);
+                            userdata[target].AddBuff(tArmorDownBuff);
                             yield return new WaitForSeconds(0.2f);
-                            bufg = new BuffData();
-                            bufg.type = BATTLESTAT.MARMOR;
-                            bufg.BuffTime = Skilldata[i].BuffTime;
-                            bufg.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MARMOR);
-                            userdata[target].AddBuff(bufg);
+                            tArmorDownBuff = new BuffData();
+                            tArmorDownBuff.type = BATTLESTAT.MARMOR;
+                            tArmorDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            tArmorDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MARMOR);
+                            userdata[target].AddBuff(tArmorDownBuff);
                             break;
                         case SKILLTYPE.NPDAMAGE:
                             if (!userdata[target].NPTakeDamage(userdata[i], Skilldata[i]))
@@ -305,19 +305,19 @@ public class BattleManager : MonoBehaviour
                             }
                             break;
                         case SKILLTYPE.NDAMAGEUP:
-                            BuffData bufh = new BuffData();
-                            bufh.type = BATTLESTAT.NDAMAGE;
+                            BuffData nDamageUpBuff = new BuffData();
+                            nDamageUpBuff.type = BATTLESTAT.NDAMAGE;
 
-                            bufh.BuffTime = Skilldata[i].BuffTime;
-                            bufh.data = userdata[i].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufh);
+                            nDamageUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            nDamageUpBuff.data = userdata[i].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
+                            userdata[i].AddBuff(nDamageUpBuff);
                             break;
                         case SKILLTYPE.MDAMAGEUP:
-                            BuffData bufi = new BuffData();
-                            bufi.type = BATTLESTAT.MDAMAGE;
-                            bufi.BuffTime = Skilldata[i].BuffTime;
-                            bufi.data = userdata[i].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufi);
+                            BuffData mDamageUpBuff = new BuffData();
+                            mDamageUpBuff.type = BATTLESTAT.MDAMAGE;
+                            mDamageUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            mDamageUpBuff.data = userdata[i].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
+                            userdata[i].AddBuff(mDamageUpBuff);
                             break;
                         case SKILLTYPE.YVOMING:
                             if (!userdata[target].TakeMaxHPVoming(userdata[i], Skilldata[i]))
@@ -366,48 +366,48 @@ public class BattleManager : MonoBehaviour
                             }
                             break;
                         case SKILLTYPE.NDAMAGEDOWN:
-                            BuffData bufj = new BuffData();
-                            bufj.type = BATTLESTAT.NDAMAGE;
+                            BuffData nDamageDownBuff = new BuffData();
+                            nDamageDownBuff.type = BATTLESTAT.NDAMAGE;
 
-                            bufj.BuffTime = Skilldata[i].BuffTime;
-                            bufj.data = -userdata[target].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
-                            userdata[target].AddBuff(bufj);
+                            nDamageDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            nDamageDownBuff.data = -userdata[target].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
+                            userdata[target].AddBuff(nDamageDownBuff);
                             break;
                         case SKILLTYPE.MDAMAGEDOWN:
-                            BuffData bufk = new BuffData();
-                            bufk.type = BATTLESTAT.MDAMAGE;
+                            BuffData mDamageDownBuff = new BuffData();
+                            mDamageDownBuff.type = BATTLESTAT.MDAMAGE;
 
-                            bufk.BuffTime = Skilldata[i].BuffTime;
-                            bufk.data = -userdata[target].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
-                            userdata[target].AddBuff(bufk);
+                            mDamageDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            mDamageDownBuff.data = -userdata[target].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
+                            userdata[target].AddBuff(mDamageDownBuff);
                             break;
                         case SKILLTYPE.TDAMAGEDOWN:
-                            BuffData bufl = new BuffData();
-                            bufl.type = BATTLESTAT.NDAMAGE;
+                            BuffData tDamageDownBuff = new BuffData();
+                            tDamageDownBuff.type = BATTLESTAT.NDAMAGE;
 
-                            bufl.BuffTime = Skilldata[i].BuffTime;
-                            bufl.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NDAMAGE); 
-                            userdata[target].AddBuff(bufl);
+                            tDamageDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            tDamageDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.NDAMAGE); 
+                            userdata[target].AddBuff(tDamageDownBuff);
                             yield return new WaitForSeconds(0.2f);
-                            bufl = new BuffData();
-                            bufl.type = BATTLESTAT.MDAMAGE;
-                            bufl.BuffTime = Skilldata[i].BuffTime;
-                            bufl.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MDAMAGE);
-                            userdata[target].AddBuff(bufl);
+                            tDamageDownBuff = new BuffData();
+                            tDamageDownBuff.type = BATTLESTAT.MDAMAGE;
+                            tDamageDownBuff.BuffTime = Skilldata[i].BuffTime;
+                            tDamageDownBuff.data = -Skilldata[i].data * userdata[target].GetBaseState(BATTLESTAT.MDAMAGE);
+                            userdata[target].AddBuff(tDamageDownBuff);
                             break;
                         case SKILLTYPE.TDAMAGEUP:
-                            BuffData bufm = new BuffData();
-                            bufm.type = BATTLESTAT.NDAMAGE;
+                            BuffData tDamageUpBuff = new BuffData();
+                            tDamageUpBuff.type = BATTLESTAT.NDAMAGE;
 
-                            bufm.BuffTime = Skilldata[i].BuffTime;
-                            bufm.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NDAMAGE);
-                            userdata[i].AddBuff(bufm);
+                            tDamageUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            tDamageUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.NDAMAGE);
+                            userdata[i].AddBuff(tDamageUpBuff);
                             yield return new WaitForSeconds(0.2f);
-                            bufm = new BuffData();
-                            bufm.type = BATTLESTAT.MDAMAGE;
-                            bufm.BuffTime = Skilldata[i].BuffTime;
-                            bufm.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MDAMAGE);
-                            userdata[i].AddBuff(bufm);
+                            tDamageUpBuff = new BuffData();
+                            tDamageUpBuff.type = BATTLESTAT.MDAMAGE;
+                            tDamageUpBuff.BuffTime = Skilldata[i].BuffTime;
+                            tDamageUpBuff.data = Skilldata[i].data * userdata[i].GetBaseState(BATTLESTAT.MDAMAGE);
+                            userdata[i].AddBuff(tDamageUpBuff);
                             break;
                         case SKILLTYPE.SPHEAL:
                             userdata[i].SPHEAL(Skilldata[i]);
@@ -487,90 +487,90 @@ public class BattleManager : MonoBehaviour
                             }
                             break;
                         case SKILLTYPE.NDGTONAR:
-                            BuffData bufn = new BuffData();
-                            bufn.type = BATTLESTAT.NARMOR;
-                            bufn.BuffTime = Skilldata[i].BuffTime;
-                            bufn.data = userdata[i].GetBaseState(BATTLESTAT.NDAMAGE)*Skilldata[i].data;
-                            userdata[i].AddBuff(bufn);
+                            BuffData ndgToNarBuff = new BuffData();
+                            ndgToNarBuff.type = BATTLESTAT.NARMOR;
+                            ndgToNarBuff.BuffTime = Skilldata[i].BuffTime;
+                            ndgToNarBuff.data = userdata[i].GetBaseState(BATTLESTAT.NDAMAGE)*Skilldata[i].data;
+                            userdata[i].AddBuff(ndgToNarBuff);
                             break;
                         case SKILLTYPE.MDGTOMAR:
-                            BuffData bufo = new BuffData();
-                            bufo.type = BATTLESTAT.MARMOR;
-                            bufo.BuffTime = Skilldata[i].BuffTime;
-                            bufo.data = userdata[i].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufo);
+                            BuffData mdgToMarBuff = new BuffData();
+                            mdgToMarBuff.type = BATTLESTAT.MARMOR;
+                            mdgToMarBuff.BuffTime = Skilldata[i].BuffTime;
+                            mdgToMarBuff.data = userdata[i].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
+                            userdata[i].AddBuff(mdgToMarBuff);
                             break;
                         case SKILLTYPE.NARTONDG:
-                            BuffData bufp = new BuffData();
-                            bufp.type = BATTLESTAT.NDAMAGE;
-                            bufp.BuffTime = Skilldata[i].BuffTime;
-                            bufp.data = userdata[i].GetBaseState(BATTLESTAT.NARMOR) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufp);
+                            BuffData narToNdgBuff = new BuffData();
+                            narToNdgBuff.type = BATTLESTAT.NDAMAGE;
+                            narToNdgBuff.BuffTime = Skilldata[i].BuffTime;
+                            narToNdgBuff.data = userdata[i].GetBaseState(BATTLESTAT.NARMOR) * Skilldata[i].data;
+                            userdata[i].AddBuff(narToNdgBuff);
                             break;
                         case SKILLTYPE.MARTONDG:
-                            BuffData bufq = new BuffData();
-                            bufq.type = BATTLESTAT.MDAMAGE;
-                            bufq.BuffTime = Skilldata[i].BuffTime;
-                            bufq.data = userdata[i].GetBaseState(BATTLESTAT.MARMOR) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufq);
+                            BuffData marToMdgBuff = new BuffData();
+                            marToMdgBuff.type = BATTLESTAT.MDAMAGE;
+                            marToMdgBuff.BuffTime = Skilldata[i].BuffTime;
+                            marToMdgBuff.data = userdata[i].GetBaseState(BATTLESTAT.MARMOR) * Skilldata[i].data;
+                            userdata[i].AddBuff(marToMdgBuff);
                             break;
                         case SKILLTYPE.HPTONDG:
-                            BuffData bufr = new BuffData();
-                            bufr.type = BATTLESTAT.NDAMAGE;
-                            bufr.BuffTime = Skilldata[i].BuffTime;
-                            bufr.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufr);
+                            BuffData hpToNdgBuff = new BuffData();
+                            hpToNdgBuff.type = BATTLESTAT.NDAMAGE;
+                            hpToNdgBuff.BuffTime = Skilldata[i].BuffTime;
+                            hpToNdgBuff.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
+                            userdata[i].AddBuff(hpToNdgBuff);
                             break;
                         case SKILLTYPE.HPTOMDG:
-                            BuffData bufs = new BuffData();
-                            bufs.type = BATTLESTAT.MDAMAGE;
-                            bufs.BuffTime = Skilldata[i].BuffTime;
-                            bufs.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufs);
+                            BuffData hpToMdgBuff = new BuffData();
+                            hpToMdgBuff.type = BATTLESTAT.MDAMAGE;
+                            hpToMdgBuff.BuffTime = Skilldata[i].BuffTime;
+                            hpToMdgBuff.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
+                            userdata[i].AddBuff(hpToMdgBuff);
                             break;
                         case SKILLTYPE.HPTONAR:
-                            BuffData bufv = new BuffData();
-                            bufv.type = BATTLESTAT.NARMOR;
-                            bufv.BuffTime = Skilldata[i].BuffTime;
-                            bufv.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufv);
+                            BuffData hpToNarBuff = new BuffData();
+                            hpToNarBuff.type = BATTLESTAT.NARMOR;
+                            hpToNarBuff.BuffTime = Skilldata[i].BuffTime;
+                            hpToNarBuff.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
+                            userdata[i].AddBuff(hpToNarBuff);
                             break;
                         case SKILLTYPE.HPTOMAR:
-                            BuffData bufw = new BuffData();
-                            bufw.type = BATTLESTAT.MARMOR;
-                            bufw.BuffTime = Skilldata[i].BuffTime;
-                            bufw.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufw);
+                            BuffData hpToMarBuff = new BuffData();
+                            hpToMarBuff.type = BATTLESTAT.MARMOR;
+                            hpToMarBuff.BuffTime = Skilldata[i].BuffTime;
+                            hpToMarBuff.data = userdata[i].GetBaseState(BATTLESTAT.MAXHP) * Skilldata[i].data;
+                            userdata[i].AddBuff(hpToMarBuff);
                             break;
                         case SKILLTYPE.NDGCONSUME:
-                            BuffData bufx = new BuffData();
-                            bufx.type = BATTLESTAT.NDAMAGE;
-                            bufx.BuffTime = Skilldata[i].BuffTime;
+                            BuffData ndgConsumeBuff = new BuffData();
+                            ndgConsumeBuff.type = BATTLESTAT.NDAMAGE;
+                            ndgConsumeBuff.BuffTime = Skilldata[i].BuffTime;
                             // The CONSUME skills size the buff from the opponent's base stat but
                             // apply it to the caster.
-                            bufx.data = userdata[target].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufx);
+                            ndgConsumeBuff.data = userdata[target].GetBaseState(BATTLESTAT.NDAMAGE) * Skilldata[i].data;
+                            userdata[i].AddBuff(ndgConsumeBuff);
                             break;
                         case SKILLTYPE.MDGCONSUME:
-                            BuffData bufy = new BuffData();
-                            bufy.type = BATTLESTAT.MDAMAGE;
-                            bufy.BuffTime = Skilldata[i].BuffTime;
-                            bufy.data = userdata[target].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufy);
+                            BuffData mdgConsumeBuff = new BuffData();
+                            mdgConsumeBuff.type = BATTLESTAT.MDAMAGE;
+                            mdgConsumeBuff.BuffTime = Skilldata[i].BuffTime;
+                            mdgConsumeBuff.data = userdata[target].GetBaseState(BATTLESTAT.MDAMAGE) * Skilldata[i].data;
+                            userdata[i].AddBuff(mdgConsumeBuff);
                             break;
                         case SKILLTYPE.NARCONSUME:
-                            BuffData bufz = new BuffData();
-                            bufz.type = BATTLESTAT.NARMOR;
-                            bufz.BuffTime = Skilldata[i].BuffTime;
-                            bufz.data = userdata[target].GetBaseState(BATTLESTAT.NARMOR) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufz);
+                            BuffData narConsumeBuff = new BuffData();
+                            narConsumeBuff.type = BATTLESTAT.NARMOR;
+                            narConsumeBuff.BuffTime = Skilldata[i].BuffTime;
+                            narConsumeBuff.data = userdata[target].GetBaseState(BATTLESTAT.NARMOR) * Skilldata[i].data;
+                            userdata[i].AddBuff(narConsumeBuff);
                             break;
                         case SKILLTYPE.MARCONSUME:
-                            BuffData bufaa = new BuffData();
-                            bufaa.type = BATTLESTAT.MARMOR;
-                            bufaa.BuffTime = Skilldata[i].BuffTime;
-                            bufaa.data = userdata[target].GetBaseState(BATTLESTAT.MARMOR) * Skilldata[i].data;
-                            userdata[i].AddBuff(bufaa);
+                            BuffData marConsumeBuff = new BuffData();
+                            marConsumeBuff.type = BATTLESTAT.MARMOR;
+                            marConsumeBuff.BuffTime = Skilldata[i].BuffTime;
+                            marConsumeBuff.data = userdata[target].GetBaseState(BATTLESTAT.MARMOR) * Skilldata[i].data;
+                            userdata[i].AddBuff(marConsumeBuff);
                             break;
                         case SKILLTYPE.NDAMAGECON:
 
@@ -607,14 +607,14 @@ public class BattleManager : MonoBehaviour
                 }
                 else if (userdata[0].GetHp() <= 0)
                 {
-                    ResultWin.ActiveWindow(1, 0, 0);
-                    WinResult = 1;
+                    ResultWin.ActiveWindow((int)EResultValue.LOSE, 0, 0);
+                    WinResult = (int)EResultValue.LOSE;
                     CPacketSender.GAME_MYPOINT_REQ_SEND(120, 0);
                 }
                 else
                 {
                     // Win reward grows with the chosen enemy, e.g. index 2 gives 10 + 2*10 = 30.
-                    ResultWin.ActiveWindow(0,10 + SelectEnemyIndex*10, 10);
+                    ResultWin.ActiveWindow((int)EResultValue.VICTORY,10 + SelectEnemyIndex*10, 10);
                     int point = 0;
                     // Sums the first five BATTLESTAT values of the player's base stats as the
                     // reported points; this relies on the enum order.
@@ -623,16 +623,16 @@ public class BattleManager : MonoBehaviour
                         point += (int)userdata[0].GetBaseState((BATTLESTAT)i);
                     }
                     CPacketSender.GAME_MYPOINT_REQ_SEND(100, point);
-                    WinResult = 0;
+                    WinResult = (int)EResultValue.VICTORY;
                 }
-                EndGame = false;
+                playing = false;
             }
             else if (GameTurn >= MAXBATTLETURN)
             {
                 // A timeout is a draw: the draw window and its point report, leaving WinResult.
                 ResultWin.ActiveWindow(-1, 0, 0);
                 CPacketSender.GAME_MYPOINT_REQ_SEND(99, 0);
-                EndGame = false;
+                playing = false;
             }
         }
         
@@ -670,7 +670,7 @@ public class BattleManager : MonoBehaviour
         }
         yield return new WaitForSeconds(3.0f);
 
-        if(WinResult == 0)
+        if(WinResult == (int)EResultValue.VICTORY)
         {
             WinResult = -1;
         }

@@ -222,10 +222,10 @@ public static class CPacketSender
         network_manager.send(msg);
     }
 
-    public static void GAME_MYPOINT_REQ_SEND(int point, int TotalState)
+    public static void GAME_MYPOINT_REQ_SEND(int result, int TotalState)
     {
         CPacket msg = CPacket.create((short)PROTOCOL.GAME_MYPOINT_REQ);
-        msg.push(point);
+        msg.push(result);
         msg.push(TotalState);
         network_manager.send(msg);
     }
@@ -273,9 +273,9 @@ public static class CPacketSender
 
     public static void GAME_CHATSEND_REQ_SEND(string chatmsg)
     {
-        string Msg = CheckList(chatmsg);
+        string filteredMsg = CheckList(chatmsg);
         CPacket msg = CPacket.create((short)PROTOCOL.GAME_CHATSEND_REQ);
-        msg.push(Msg);
+        msg.push(filteredMsg);
         network_manager.send(msg);
     }
 
