@@ -82,7 +82,7 @@ public class GameResult : MonoBehaviour
         QuitMsgText.text = (int)EndTimer + " " + LanguageMgr.current.GetMsg(169);
         if (EndTimer <= 0.0f)
         {
-            SceneManager.LoadScene(1);
+            SceneManager.LoadScene((int)GameScene.Lobby);
         }
     }
 }

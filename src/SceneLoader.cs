@@ -21,7 +21,7 @@ public class SceneLoader : MonoBehaviour {
         }
         else
         {
-            OnPlay(1);
+            OnPlay((int)GameScene.Lobby);
         }
     }
 

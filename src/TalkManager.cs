@@ -80,7 +80,7 @@ public class TalkManager : MonoBehaviour {
                 // Saves stage 1 before loading build index 1, so SceneLoader also picks index 1 on
                 // the next launch.
                 PlayerPrefs.SetInt("ST", 1);
-                SceneManager.LoadScene(1);
+                SceneManager.LoadScene((int)GameScene.Lobby);
                 break;
         }
     }
