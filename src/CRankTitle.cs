@@ -166,13 +166,13 @@ public class CRankTitle : MonoBehaviour
                 break;
             case PROTOCOL.MY_RANK_REQ:
                 {
-                    int id = msg.pop_int32();
+                    int myRank = msg.pop_int32();
                    
-                    if (id == -1000)
+                    if (myRank == -1000)
                     {
                         return;
                     }
-                    int rank = msg.pop_int32();
+                    int playCount = msg.pop_int32();
                     long BuyTime = msg.pop_int64();
                     long StartTime = msg.pop_int64();
                     long BanTime = msg.pop_int64();
@@ -181,11 +181,11 @@ public class CRankTitle : MonoBehaviour
                     TimeSpan bDate = new TimeSpan(BanTime);
                     TimeSpan dDate = new TimeSpan(BuyTime);
 
-                    CardOpenManager.current.OnDayReward(rank, dDate.Hours, dDate.Minutes);
+                    CardOpenManager.current.OnDayReward(playCount, dDate.Hours, dDate.Minutes);
                     CardOpenManager.current.SetRewardTime(sDate.Hours, sDate.Minutes,bDate.Days * 24 + bDate.Hours,bDate.Minutes);
 
-                    ++id;
-                    DataManager.current.SetInt("MyRank", id);
+                    ++myRank;
+                    DataManager.current.SetInt("MyRank", myRank);
                     TopUI.current.OnReDraw();
 
                 }
@@ -240,11 +240,11 @@ public class CRankTitle : MonoBehaviour
                     for (int i = 0; i < count; ++i)
                     {
                         string name    =  msg.pop_string();
-                        int    stack   =  msg.pop_int32();
-                        int    win     =  msg.pop_int32();
-                        int    lose    =  msg.pop_int32();
+                        int    points  =  msg.pop_int32();
+                        int    level   =  msg.pop_int32();
+                        int    team    =  msg.pop_int32();
 
-                        RankManager.current.SetRank(i + 1, stack, CPacketSender.CheckList(name), lose, win);
+                        RankManager.current.SetRank(i + 1, points, CPacketSender.CheckList(name), team, level);
                     }
 
                     RankManager.current.CheckActive();
@@ -252,11 +252,11 @@ public class CRankTitle : MonoBehaviour
                 break;
             case PROTOCOL.GAME_MERANK_REQ:
                 {
-                    short Stack = msg.pop_int16();
-                    short MaxStack = msg.pop_int16();
+                    short myRank = msg.pop_int16();
+                    short playerCount = msg.pop_int16();
                     int RankPoint = msg.pop_int32();
 
-                    TopUI.current.SetRankText(Stack, MaxStack, RankPoint);
+                    TopUI.current.SetRankText(myRank, playerCount, RankPoint);
                 }
                 break;
             case PROTOCOL.GAME_RANDPRICE_REQ:
@@ -283,11 +283,11 @@ public class CRankTitle : MonoBehaviour
                 break;
             case PROTOCOL.GAME_CHATSEND_REQ:
                 {
-                    string Msg = msg.pop_string();
-                    int txtType = msg.pop_int32();
-                    string name = msg.pop_string();
+                    string senderName = msg.pop_string();
+                    int level = msg.pop_int32();
+                    string chatText = msg.pop_string();
                     int nameColor = msg.pop_int32();
-                    ChatManager.current.AddMsg(CPacketSender.CheckList(Msg), name, txtType, nameColor);
+                    ChatManager.current.AddMsg(CPacketSender.CheckList(senderName), chatText, level, nameColor);
                 }
                 break;
             case PROTOCOL.GAME_GAMEEND_REQ:
@@ -349,13 +349,13 @@ public class CRankTitle : MonoBehaviour
                             cardrand[i] = msg.pop_int32();
                         }
 
-                        int isFailed = 0;
+                        int enemyDataSum = 0;
                         for (int i = 0; i < EnemyData.Length; ++i)
                         {
-                            isFailed += EnemyData[i];
+                            enemyDataSum += EnemyData[i];
                         }
 
-                        if (isFailed <= 0)
+                        if (enemyDataSum <= 0)
                         {
                             EnemyInfo.current.EnemySetting(BattleManager.current.userdata[1]);
                         }
@@ -398,16 +398,16 @@ public class CRankTitle : MonoBehaviour
 
             case PROTOCOL.DB_CARDOPEN_REQ:
                 {
-                    int index = msg.pop_int32();
+                    int openCount = msg.pop_int32();
 
-                    if (index <= 0)
+                    if (openCount <= 0)
                     {
                         CardOpenManager.current.CardWindow.BuyFaild();
 
                     }
                     else
                     {
-                        for (int i = 0; i < index; ++i)
+                        for (int i = 0; i < openCount; ++i)
                         {
                             CardOpenManager.current.CardWindow.AddOpenCardIndex(msg.pop_int32());
                         }
@@ -478,18 +478,18 @@ public class CRankTitle : MonoBehaviour
                     {
                         int rank = msg.pop_int32();
 
-                        int isWin = msg.pop_int32();
-                        int isLose = msg.pop_int32();
+                        int gold = msg.pop_int32();
+                        int gem = msg.pop_int32();
 
-                        LobbyRankWindow.current.RewardRecv(rank, isWin, isLose);
+                        LobbyRankWindow.current.RewardRecv(rank, gold, gem);
                     }
                 }
                 break;
             case PROTOCOL.CHECK_VER_REQ:
                 {
-                    int Success = msg.pop_int32();
+                    int versionMismatch = msg.pop_int32();
 
-                    if (Success == 1)
+                    if (versionMismatch == 1)
                     {
                         MsgWindow.current.OnMsg("Client version does not match the game server version");
                         Invoke("OpenURLdelay", 2.0f);
@@ -544,14 +544,14 @@ public class CRankTitle : MonoBehaviour
         {
             return;
         }
-        int isWin = SecurityPlayerPrefs.GetInt("Rating", 0);
-        if (isWin == 0)
+        int rating = SecurityPlayerPrefs.GetInt("Rating", 0);
+        if (rating == 0)
         {
             return;
         }
         CPacket msg = CPacket.create((short)PROTOCOL.END_GAME);
         msg.push(sn);
-        msg.push(isWin);
+        msg.push(rating);
         msg.push(DataManager.current.GetString("ID"));
 
         network_manager.send(msg);
