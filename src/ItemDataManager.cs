@@ -12,7 +12,7 @@ public class ItemDataManager : MonoBehaviour
     /// Shared buffer returned by GetItemInfo: slot 0 HP units, 1 and 2 the damage stats, 3 and 4
     /// the armor stats, matching PlayerInfo's sums.
     /// </summary>
-    float[] CardState = new float[5];
+    float[] itemStats = new float[5];
 
     private void Awake()
     {
@@ -330,270 +330,270 @@ public class ItemDataManager : MonoBehaviour
     {
         // Zeroing first is required because each case sets only its own slots; without it stats
         // from the previous lookup would leak in.
-        for (int i = 0; i < CardState.Length; i++)
+        for (int i = 0; i < itemStats.Length; i++)
         {
-            CardState[i] = 0;
+            itemStats[i] = 0;
         }
         switch (index)
         {//Sword Start
             case 0:
-                CardState[1] = 3f;
+                itemStats[1] = 3f;
                 break;
             case 1:
-                CardState[1] = 8f;
+                itemStats[1] = 8f;
                 break;
             case 2:
-                CardState[1] = 15f;
+                itemStats[1] = 15f;
                 break;
             case 3:
-                CardState[1] = 30f;
+                itemStats[1] = 30f;
                 break;
             case 4:
-                CardState[1] = 60f;
+                itemStats[1] = 60f;
                 break;
             case 5:
-                CardState[1] = 80f;
+                itemStats[1] = 80f;
                 break;
             case 6:
-                CardState[1] = 100f;
+                itemStats[1] = 100f;
                 break;
             case 7://Arm Start
-                CardState[1] = 2f;
-                CardState[2] = 1f;
+                itemStats[1] = 2f;
+                itemStats[2] = 1f;
                 break;
             case 8:
-                CardState[1] = 5f;
-                CardState[2] = 3f;
+                itemStats[1] = 5f;
+                itemStats[2] = 3f;
                 break;
             case 9:
-                CardState[1] = 10f;
-                CardState[2] = 5f;
+                itemStats[1] = 10f;
+                itemStats[2] = 5f;
                 break;
             case 10:
-                CardState[1] = 20f;
-                CardState[2] = 10f;
+                itemStats[1] = 20f;
+                itemStats[2] = 10f;
                 break;
             case 11:
-                CardState[1] = 40f;
-                CardState[2] = 20f;
+                itemStats[1] = 40f;
+                itemStats[2] = 20f;
                 break;
             case 12:
-                CardState[1] = 50f;
-                CardState[2] = 30f;
+                itemStats[1] = 50f;
+                itemStats[2] = 30f;
                 break;
             case 13:
-                CardState[1] = 70f;
-                CardState[2] = 30f;
+                itemStats[1] = 70f;
+                itemStats[2] = 30f;
                 break;
             case 14:
-                CardState[2] = 3f;
+                itemStats[2] = 3f;
                 break;
             case 15:
-                CardState[2] = 8f;
+                itemStats[2] = 8f;
                 break;
             case 16:
-                CardState[2] = 15f;
+                itemStats[2] = 15f;
                 break;
             case 17:
-                CardState[2] = 30f;
+                itemStats[2] = 30f;
                 break;
             case 18:
-                CardState[2] = 60f;
+                itemStats[2] = 60f;
                 break;
             case 19:
-                CardState[2] = 80f;
+                itemStats[2] = 80f;
                 break;
             case 20:
-                CardState[2] = 100f;
+                itemStats[2] = 100f;
                 break;
             case 21://armN Start
-                CardState[1] = 1f;
-                CardState[2] = 2f;
+                itemStats[1] = 1f;
+                itemStats[2] = 2f;
                 break;
             case 22:
-                CardState[1] = 3f;
-                CardState[2] = 5f;
+                itemStats[1] = 3f;
+                itemStats[2] = 5f;
                 break;
             case 23:
-                CardState[1] = 5f;
-                CardState[2] = 10f;
+                itemStats[1] = 5f;
+                itemStats[2] = 10f;
                 break;
             case 24:
-                CardState[1] = 10f;
-                CardState[2] = 20f;
+                itemStats[1] = 10f;
+                itemStats[2] = 20f;
                 break;
             case 25:
-                CardState[1] = 20f;
-                CardState[2] = 40f;
+                itemStats[1] = 20f;
+                itemStats[2] = 40f;
                 break;
             case 26:
-                CardState[1] = 30f;
-                CardState[2] = 50f;
+                itemStats[1] = 30f;
+                itemStats[2] = 50f;
                 break;
             case 27:
-                CardState[1] = 30f;
-                CardState[2] = 70f;
+                itemStats[1] = 30f;
+                itemStats[2] = 70f;
                 break;
             case 28://Body Start
-                CardState[3] = 3f;
+                itemStats[3] = 3f;
                 break;
             case 29:
-                CardState[3] = 8f;
+                itemStats[3] = 8f;
                 break;
             case 30:
-                CardState[3] = 15f;
+                itemStats[3] = 15f;
                 break;
             case 31:
-                CardState[3] = 30f;
+                itemStats[3] = 30f;
                 break;
             case 32:
-                CardState[3] = 60f;
+                itemStats[3] = 60f;
                 break;
             case 33:
-                CardState[3] = 80f;
+                itemStats[3] = 80f;
                 break;
             case 34:
-                CardState[3] = 100f;
+                itemStats[3] = 100f;
                 break;
             case 35://Head Start
-                CardState[3] = 2f;
-                CardState[4] = 1f;
+                itemStats[3] = 2f;
+                itemStats[4] = 1f;
                 break;
             case 36:
-                CardState[3] = 5f;
-                CardState[4] = 3f;
+                itemStats[3] = 5f;
+                itemStats[4] = 3f;
                 break;
             case 37:
-                CardState[3] = 10f;
-                CardState[4] = 5f;
+                itemStats[3] = 10f;
+                itemStats[4] = 5f;
                 break;
             case 38:
-                CardState[3] = 20f;
-                CardState[4] = 10f;
+                itemStats[3] = 20f;
+                itemStats[4] = 10f;
                 break;
             case 39:
-                CardState[3] = 40f;
-                CardState[4] = 20f;
+                itemStats[3] = 40f;
+                itemStats[4] = 20f;
                 break;
             case 40:
-                CardState[3] = 50f;
-                CardState[4] = 30f;
+                itemStats[3] = 50f;
+                itemStats[4] = 30f;
                 break;
             case 41:
-                CardState[3] = 70f;
-                CardState[4] = 30f;
+                itemStats[3] = 70f;
+                itemStats[4] = 30f;
                 break;
             case 42:
-                CardState[4] = 3f;
+                itemStats[4] = 3f;
                 break;
             case 43:
-                CardState[4] = 8f;
+                itemStats[4] = 8f;
                 break;
             case 44:
-                CardState[4] = 15f;
+                itemStats[4] = 15f;
                 break;
             case 45:
-                CardState[4] = 30f;
+                itemStats[4] = 30f;
                 break;
             case 46:
-                CardState[4] = 60f;
+                itemStats[4] = 60f;
                 break;
             case 47:
-                CardState[4] = 80f;
+                itemStats[4] = 80f;
                 break;
             case 48:
-                CardState[4] = 100f;
+                itemStats[4] = 100f;
                 break;
             case 49:
-                CardState[3] = 1f;
-                CardState[4] = 2f;
+                itemStats[3] = 1f;
+                itemStats[4] = 2f;
                 break;
             case 50:
-                CardState[3] = 3f;
-                CardState[4] = 5f;
+                itemStats[3] = 3f;
+                itemStats[4] = 5f;
                 break;
             case 51:
-                CardState[3] = 5f;
-                CardState[4] = 10f;
+                itemStats[3] = 5f;
+                itemStats[4] = 10f;
                 break;
             case 52:
-                CardState[3] = 10f;
-                CardState[4] = 20f;
+                itemStats[3] = 10f;
+                itemStats[4] = 20f;
                 break;
             case 53:
-                CardState[3] = 20f;
-                CardState[4] = 40f;
+                itemStats[3] = 20f;
+                itemStats[4] = 40f;
                 break;
             case 54:
-                CardState[3] = 30f;
-                CardState[4] = 50f;
+                itemStats[3] = 30f;
+                itemStats[4] = 50f;
                 break;
             case 55:
-                CardState[3] = 30f;
-                CardState[4] = 70f;
+                itemStats[3] = 30f;
+                itemStats[4] = 70f;
                 break;
             case 56:
-                CardState[0] = 3f;
+                itemStats[0] = 3f;
                 break;
             case 57:
-                CardState[0] = 8f;
+                itemStats[0] = 8f;
                 break;
             case 58:
-                CardState[0] = 15f;
+                itemStats[0] = 15f;
                 break;
             case 59:
-                CardState[0] = 30f;
+                itemStats[0] = 30f;
                 break;
             case 60:
-                CardState[0] = 60f;
+                itemStats[0] = 60f;
                 break;
             case 61:
-                CardState[0] = 80f;
+                itemStats[0] = 80f;
                 break;
             case 62:
-                CardState[0] = 100f;
+                itemStats[0] = 100f;
                 break;
             case 63:
-                CardState[0] = 2f;
-                CardState[1] = 1f;
-                CardState[2] = 1f;
+                itemStats[0] = 2f;
+                itemStats[1] = 1f;
+                itemStats[2] = 1f;
                 break;
             case 64:
-                CardState[0] = 5f;
-                CardState[1] = 3f;
-                CardState[2] = 3f;
+                itemStats[0] = 5f;
+                itemStats[1] = 3f;
+                itemStats[2] = 3f;
                 break;
             case 65:
-                CardState[0] = 10f;
-                CardState[1] = 5f;
-                CardState[2] = 5f;
+                itemStats[0] = 10f;
+                itemStats[1] = 5f;
+                itemStats[2] = 5f;
                 break;
             case 66:
-                CardState[0] = 20f;
-                CardState[1] = 10f;
-                CardState[2] = 10f;
+                itemStats[0] = 20f;
+                itemStats[1] = 10f;
+                itemStats[2] = 10f;
                 break;
             case 67:
-                CardState[0] = 40f;
-                CardState[1] = 20f;
-                CardState[2] = 20f;
+                itemStats[0] = 40f;
+                itemStats[1] = 20f;
+                itemStats[2] = 20f;
                 break;
             case 68:
-                CardState[0] = 50f;
-                CardState[1] = 25f;
-                CardState[2] = 25f;
+                itemStats[0] = 50f;
+                itemStats[1] = 25f;
+                itemStats[2] = 25f;
                 break;
             case 69:
-                CardState[0] = 70f;
-                CardState[1] = 30f;
-                CardState[2] = 30f;
+                itemStats[0] = 70f;
+                itemStats[1] = 30f;
+                itemStats[2] = 30f;
                 break;
             default:
                 // Unknown indices, including -1, yield all zeros, so empty equipment slots add
                 // nothing to stat totals.
                 break;
         }
-        return CardState;
+        return itemStats;
     }
     /// <summary>
     /// Lists only nonzero stats; HP is shown scaled by HPEXVAL, e.g. item 56 with 3 units shows 18
@@ -601,26 +601,26 @@ public class ItemDataManager : MonoBehaviour
     /// </summary>
     public string ItemInfoString(int index)
     {
-        // Fills CardState, which the loop below reads directly instead of the return value.
+        // Fills itemStats, which the loop below reads directly instead of the return value.
         GetItemInfo(index);
         string getstring = string.Empty;
 
-        for (int i = 0; i < CardState.Length; i++)
+        for (int i = 0; i < itemStats.Length; i++)
         {
-            if (CardState[i] != 0)
+            if (itemStats[i] != 0)
             {
                 // Slot 0 has no leading newline, so the text starts with a line break whenever the
                 // item has no HP stat.
                 if (i == 0)
-                    getstring += LanguageMgr.current.GetMsg(52) + " : " + CardState[i] * PlayerInfo.HPEXVAL;
+                    getstring += LanguageMgr.current.GetMsg(52) + " : " + itemStats[i] * PlayerInfo.HPEXVAL;
                 else if (i == 1)
-                    getstring += "\n" + LanguageMgr.current.GetMsg(46) + " : " + CardState[i];
+                    getstring += "\n" + LanguageMgr.current.GetMsg(46) + " : " + itemStats[i];
                 else if (i == 2)
-                    getstring += "\n" + LanguageMgr.current.GetMsg(47) + " : " + CardState[i];
+                    getstring += "\n" + LanguageMgr.current.GetMsg(47) + " : " + itemStats[i];
                 else if (i == 3)
-                    getstring += "\n" + LanguageMgr.current.GetMsg(49) + " : " + CardState[i];
+                    getstring += "\n" + LanguageMgr.current.GetMsg(49) + " : " + itemStats[i];
                 else if (i == 4)
-                    getstring += "\n" + LanguageMgr.current.GetMsg(50) + " : " + CardState[i];
+                    getstring += "\n" + LanguageMgr.current.GetMsg(50) + " : " + itemStats[i];
             }
         }
         return getstring;

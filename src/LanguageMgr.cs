@@ -8,14 +8,6 @@ public class LanguageMgr : MonoBehaviour {
     public static LanguageMgr current = null;
 
     /// <summary>
-    /// Unity creates MonoBehaviours itself, so setup belongs in Awake rather than in this
-    /// constructor.
-    /// </summary>
-    public LanguageMgr()
-    {
-    }
-
-    /// <summary>
     /// Only the first instance to wake becomes current. Later instances log an error but stay alive
     /// and keep working through their own GetMsg. They do not replace current.
     /// </summary>
@@ -191,8 +183,6 @@ public class LanguageMgr : MonoBehaviour {
         case 129: return "頭";
         case 130: return "体";
         case 131: return "腕";
-        // {0} is a percentage filled in at display time. The % sign is literal text after the
-        // slot.
         case 132: return "足";
         case 133: return "アクセサリー";
         case 134: return "物理武器";
