@@ -35,17 +35,16 @@ public class BattleCardFlow : MonoBehaviour
         Sprite img = ImageList[0].image.sprite;
         Sprite typeimg = ImageList[0].Typeimage.sprite;
         string text = ImageList[0].GradeText.text;
-        Color Color = ImageList[0].GradeText.color;
+        Color frontColor = ImageList[0].GradeText.color;
         for( int i = 1; i < ImageList.Length; i++)
         {
             //현재 리스트 값을 하나씩 앞으로
             ImageList[i - 1].image.sprite = ImageList[i].image.sprite;
             ImageList[i - 1].Typeimage.sprite = ImageList[i].Typeimage.sprite;
             ImageList[i - 1].GradeText.text = ImageList[i].GradeText.text;
-            Image Frame = ImageList[i - 1].Frameimage;
-            Color value = ImageList[i].GradeText.color;
-            ImageList[i - 1].GradeText.color = value;
-            Frame.color = value;
+            Color nextColor = ImageList[i].GradeText.color;
+            ImageList[i - 1].GradeText.color = nextColor;
+            ImageList[i - 1].Frameimage.color = nextColor;
 
         }
         // 맨 앞에 대기 맨앞카드로 넣음
@@ -53,9 +52,7 @@ public class BattleCardFlow : MonoBehaviour
         last.image.sprite = img;
         last.Typeimage.sprite = typeimg;
         last.GradeText.text = text;
-        Image Frame2 = last.Frameimage;
-        Color value2 = Color;
-        last.GradeText.color = value2;
-        Frame2.color = value2;
+        last.GradeText.color = frontColor;
+        last.Frameimage.color = frontColor;
     }
 }

@@ -9,7 +9,7 @@ public class ChatManager : MonoBehaviour {
     public Transform CharList;
     public GameObject MsgPrefab;
     public InputField inputobj;
-    private bool ChatDelay = true;
+    private bool canSend = true;
     private void Awake()
     {
         if (current == null)
@@ -24,21 +24,21 @@ public class ChatManager : MonoBehaviour {
     public void OnMsg()
     {
         // Only one message can be sent every 2 seconds; SendEnable lifts the block.
-        if (ChatDelay == false) return;
+        if (canSend == false) return;
 
 		if (inputobj.text != string.Empty)
 		{
             // The line is not added locally here; it shows up only when AddMsg is called for it.
             CPacketSender.GAME_CHATSEND_REQ_SEND(inputobj.text);
             inputobj.text = string.Empty;
-            ChatDelay = false;
+            canSend = false;
             Invoke("SendEnable", 2.0f);
 		}
         
     } 
     void SendEnable()
     {
-        ChatDelay = true;
+        canSend = true;
     }
     public void AddMsg(string ID ,string chatmsg , int level,int TeamIndex)
 	{

@@ -21,24 +21,24 @@ public class EnemyInfo : MonoBehaviour
     int[] CreateCardFlow(int index)
     {
         // Starts as the identity list 0..MAXCARD-1, so every card appears exactly once.
-        int[] List = new int[GlovalData.MAXCARD];
-        for (int i = 0; i < List.Length; i++)
+        int[] flow = new int[GlovalData.MAXCARD];
+        for (int i = 0; i < flow.Length; i++)
         {
-            List[i] = i;
+            flow[i] = i;
         }
         int a = 0;
         int b = 0;
-        int list = 0;
+        int temp = 0;
         //리스트 랜덤셔플
         for (int i = 0; i < 20; i++)
         {
-            a = Random.Range(0, List.Length);
-            b = Random.Range(0, List.Length);
-            list = List[a];
-            List[a] = List[b];
-            List[b] = list;
+            a = Random.Range(0, flow.Length);
+            b = Random.Range(0, flow.Length);
+            temp = flow[a];
+            flow[a] = flow[b];
+            flow[b] = temp;
         }
-        return List;
+        return flow;
     }
 
     public void EnemySetting(BattleData data)
@@ -81,37 +81,37 @@ public class EnemyInfo : MonoBehaviour
                 break;
         }
         // HP is scaled by 0.1 so it is on a comparable scale to attack and armor before averaging.
-        float[] value = { 
+        float[] playerStats = { 
             PlayerInfo.current.GetMaxHp() * 0.1f, 
             PlayerInfo.current.GetDamage(), 
             PlayerInfo.current.GetMDamage(),
             PlayerInfo.current.GetNArmor(), 
             PlayerInfo.current.GetMArmor() 
         };
-        float setvalue = 0f;
-        for(int i = 0; i < value.Length; i++)
+        float statFloor = 0f;
+        for(int i = 0; i < playerStats.Length; i++)
         {
-            setvalue += value[i];
+            statFloor += playerStats[i];
         }
         
-        setvalue /= value.Length;
+        statFloor /= playerStats.Length;
         // Half the average: e.g. values 10, 20, 30, 40, 50 give 30 * 0.5 = 15, used as a floor for
         // each enemy stat.
-        setvalue *= 0.5f;
+        statFloor *= 0.5f;
 
-        float[] Setvalue = new float[5];
-        Setvalue[0] = PlayerInfo.current.GetMaxHp() * Random.Range(minvalue, maxvalue);
+        float[] enemyStats = new float[5];
+        enemyStats[0] = PlayerInfo.current.GetMaxHp() * Random.Range(minvalue, maxvalue);
         int randidx = 0;
         //체력은 플레이어 기준 적당히 30% 범위 만큼
         //공격력은 적어도 50% 많이 왔다갔다
-        for (int i = 1; i < Setvalue.Length; i++)
+        for (int i = 1; i < enemyStats.Length; i++)
         {
-            randidx = Random.Range(0, value.Length);
+            randidx = Random.Range(0, playerStats.Length);
             // Each stat copies a random player stat, raised to the floor if lower, then times a
             // roll in [minvalue, maxvalue).
-            Setvalue[i] = (setvalue < value[randidx] ? value[randidx] : setvalue) * Random.Range(minvalue, maxvalue);
+            enemyStats[i] = (statFloor < playerStats[randidx] ? playerStats[randidx] : statFloor) * Random.Range(minvalue, maxvalue);
         }
-        data.Initialized((int)Setvalue[0], (int)Setvalue[1], (int)Setvalue[2], (int)Setvalue[3], (int)Setvalue[4]);
+        data.Initialized((int)enemyStats[0], (int)enemyStats[1], (int)enemyStats[2], (int)enemyStats[3], (int)enemyStats[4]);
         data.SetCardFlow(CreateCardFlow(index));
     }
 }

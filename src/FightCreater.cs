@@ -31,15 +31,15 @@ public class FightCreater : MonoBehaviour
     {
         int a = 0;
         int b = 0;
-        int list = 0;
+        int temp = 0;
         //리스트 랜덤셔플
         for (int i = 0; i < 10; i++)
         {
             a = Random.Range(0, data.Length);
             b = Random.Range(0, data.Length);
-            list = data[a];
+            temp = data[a];
             data[a] = data[b];
-            data[b] = list;
+            data[b] = temp;
         }
     }
 

@@ -38,15 +38,15 @@ public class PlayerInfo : MonoBehaviour
     /// </summary>
     public int GetMaxHp()
     {
-        float[] HPCount = null;
-        float coutHP = 0;
+        float[] itemStats = null;
+        float totalHp = 0;
         for (int i = 0; i < 6; i++)
         {
-            HPCount = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
-            coutHP += HPCount[0] * HPEXVAL;
+            itemStats = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
+            totalHp += itemStats[0] * HPEXVAL;
         }
 
-        return 115 + (int)coutHP + DataManager.current.GetInt("item4") * 8;
+        return 115 + (int)totalHp + DataManager.current.GetInt("item4") * 8;
     }
     /// <summary>
     /// Base 5 plus slot-1 sums plus "item0"; the other getters follow the same pattern with their
@@ -54,47 +54,47 @@ public class PlayerInfo : MonoBehaviour
     /// </summary>
     public int GetDamage()
     {
-        float[] DamageCount = null;
+        float[] itemStats = null;
         float AllDamage = 0;
         for (int i = 0; i < 6; i++)
         {
-            DamageCount = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
-            AllDamage += DamageCount[1];
+            itemStats = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
+            AllDamage += itemStats[1];
         }
         return 5 + (int)AllDamage + DataManager.current.GetInt("item0");
     }
     public int GetMDamage()
     {
-        float[] DamageCount = null;
+        float[] itemStats = null;
         float AllDamage = 0;
         for (int i = 0; i < 6; i++)
         {
-            DamageCount = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
-            AllDamage += DamageCount[2];
+            itemStats = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
+            AllDamage += itemStats[2];
         }
         return 5 + (int)AllDamage + DataManager.current.GetInt("item1");
     }
     public int GetNArmor()
     {
-        float[] DamageCount = null;
-        float AllDamage = 0;
+        float[] itemStats = null;
+        float totalArmor = 0;
         for (int i = 0; i < 6; i++)
         {
-            DamageCount = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
-            AllDamage += DamageCount[3] ;
+            itemStats = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
+            totalArmor += itemStats[3] ;
         }
-        return 1 + (int)AllDamage + DataManager.current.GetInt("item2");
+        return 1 + (int)totalArmor + DataManager.current.GetInt("item2");
     }
     public int GetMArmor()
     {
-        float[] DamageCount = null;
-        float AllDamage = 0;
+        float[] itemStats = null;
+        float totalArmor = 0;
         for (int i = 0; i < 6; i++)
         {
-            DamageCount = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
-            AllDamage += DamageCount[4];
+            itemStats = ItemDataManager.current.GetItemInfo(EquipManager.current.GetEquipData(i));
+            totalArmor += itemStats[4];
         }
-        return 1 + (int)AllDamage + DataManager.current.GetInt("item3");
+        return 1 + (int)totalArmor + DataManager.current.GetInt("item3");
     }
 
 

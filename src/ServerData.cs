@@ -29,11 +29,11 @@ public class ServerData : MonoBehaviour
     {
         // Empty, non-numeric or out-of-range input reads as zero; zero and negatives are silently
         // ignored.
-        int Value;
-        int.TryParse(InputCode.text, out Value);
-        if (Value > 0)
+        int code;
+        int.TryParse(InputCode.text, out code);
+        if (code > 0)
         {
-            SaveServer.SAVE_LOADDATA_REQ(Value);
+            SaveServer.SAVE_LOADDATA_REQ(code);
         }
     }
 

@@ -21,14 +21,13 @@ public class ShopItemBtn : MonoBehaviour
     private void Start()
     {
         ItemContantText.text = ItemDataManager.current.ItemInfoString(ItmeIndex);
-        ItemDataManager.current.GetItemType(ItmeIndex);
-        ItemTypeText.text = ItmmeTypePrint(ItemDataManager.current.GetItemType(ItmeIndex));
+        ItemTypeText.text = ItemTypePrint(ItemDataManager.current.GetItemType(ItmeIndex));
         ItemIcon.sprite = ImgManager.current.GetItemImage(ItmeIndex);
         // Shows the catalogue price with the coin label, but the coin actually spent depends on
         // ShopManager's selected shop.
         ItemPriceText.text = ItemDataManager.current.GetItemPrice(ItmeIndex) + LanguageMgr.current.GetMsg(27);
     }
-    string ItmmeTypePrint(ITEMTYPE type)
+    string ItemTypePrint(ITEMTYPE type)
     {
         if (type == ITEMTYPE.WEAPON)
             return LanguageMgr.current.GetMsg(128);

@@ -3,13 +3,13 @@ using UnityEngine.Advertisements;
 
 public class UnityAd : MonoBehaviour
 {
-    bool ready = false;
+    bool adShowing = false;
     public GameObject AdButton;
     public GameObject RewardWindow;
 
     public void Update()
     {
-        if (ready)
+        if (adShowing)
             return;
 
         if (!AdButton.activeSelf)
@@ -18,14 +18,14 @@ public class UnityAd : MonoBehaviour
 
     public void ShowRewardedAd()
     {
-        if (!ready)
+        if (!adShowing)
         {
             SoundManager.current.UIClick(14);
             AdButton.SetActive(false);
             ShowOptions options = new ShowOptions();
             options.resultCallback = HandleShowResult;
             Advertisement.Show("rewardedVideo", options);
-            ready = true;
+            adShowing = true;
         }
     }
 
@@ -35,7 +35,7 @@ public class UnityAd : MonoBehaviour
         {
             case ShowResult.Finished:
                 {
-                    ready = false;
+                    adShowing = false;
                     RewardWindow.SetActive(true);
                     CPacketSender.DB_ADDMONEY_REQ_SEND(3367);
                     DataManager.current.SetInt("GOLD", DataManager.current.GetInt("GOLD") + 16);
@@ -45,12 +45,12 @@ public class UnityAd : MonoBehaviour
                 }
             case ShowResult.Skipped:
                 {
-                    ready = false;
+                    adShowing = false;
                     break;
                 }
             case ShowResult.Failed:
                 {
-                    ready = false;
+                    adShowing = false;
                     break;
                 }
         }
