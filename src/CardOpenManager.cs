@@ -18,7 +18,6 @@ public class CardOpenManager : MonoBehaviour
     public GameObject DayRewardBtn;
     int recvPC = 0;
 
-    bool ISsend = false;
     void Awake()
     {
         if(CardOpenManager.current == null)

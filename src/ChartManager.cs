@@ -72,7 +72,7 @@ public class ChartManager : MonoBehaviour {
         // 10 = 35.
         for (int x = 0; x < 10; x++)
         {
-            SetPrice(x, (int)((float)ChartObjList[x].GetPrice() * Random.Range(0.3f, 2f)) + 10);
+            SetPrice(x, (int)(ChartObjList[x].GetPrice() * Random.Range(0.3f, 2f)) + 10);
         }
 	}
 	public void SetPrice(int index, int price)

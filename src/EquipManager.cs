@@ -26,7 +26,7 @@ public class EquipManager : MonoBehaviour {
         }
     }
     public void SetEquipData(ITEMTYPE type, int Itemindex) {
-        int tType = ((int)type);
+        int tType = (int)type;
         // Types outside the 0-5 range are ignored when setting.
         if (tType < 0 || tType >= EquipData.Length) return;
         EquipData[tType] = Itemindex;

@@ -32,7 +32,7 @@ public class ServerReconnect : MonoBehaviour
         // 0 every 2 seconds.
         if (!ConnectBtn.activeSelf)
         {
-            ServerConnectMsg.color = Color.white * Mathf.PingPong(Time.time * 1.0f, 1);
+            ServerConnectMsg.color = Color.white * Mathf.PingPong(Time.time, 1);
         }
     }
 }

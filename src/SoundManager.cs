@@ -38,7 +38,7 @@ public class SoundManager : MonoBehaviour {
         }
 
         // Mute is stored as 1 or 0 under MT. Both volumes default to 1 when nothing is saved.
-        MuteToggle.isOn = PlayerPrefs.GetInt("MT",0) == 1 ? true : false;
+        MuteToggle.isOn = PlayerPrefs.GetInt("MT",0) == 1;
         Mute(MuteToggle.isOn);
         BGMSlider.value = PlayerPrefs.GetFloat("BGM",1);
         BGMVoulumeHanle(BGMSlider.value);
@@ -57,7 +57,7 @@ public class SoundManager : MonoBehaviour {
     /// </summary>
     public void OnDisable()
     {
-        PlayerPrefs.SetInt("MT", AudioListener.pause == true ? 1 : 0);
+        PlayerPrefs.SetInt("MT", AudioListener.pause ? 1 : 0);
         PlayerPrefs.SetFloat("BGM", AudioArray[(int)SOUNDTYPE.BGM].volume);
         PlayerPrefs.SetFloat("FX", AudioArray[(int)SOUNDTYPE.FX].volume);
     }
@@ -65,8 +65,8 @@ public class SoundManager : MonoBehaviour {
     public void UIClick(int clip)
     {
         // Clicks share the FX source, so a click cuts off any FX clip that is playing.
-        AudioArray[1].clip = SoundArray[clip];
-        AudioArray[1].Play();
+        AudioArray[(int)SOUNDTYPE.FX].clip = SoundArray[clip];
+        AudioArray[(int)SOUNDTYPE.FX].Play();
     }
 
     public void SoundPlay(SOUNDTYPE type,int clip,bool Loop = false)
@@ -78,7 +78,7 @@ public class SoundManager : MonoBehaviour {
 
     public void BGMVoulumeHanle(float value)
     {
-        AudioArray[0].volume = value;
+        AudioArray[(int)SOUNDTYPE.BGM].volume = value;
     }
 
     public void EffectVoulumeHanle(float value)
