@@ -1,7 +1,7 @@
-using System. Collections;
-using System. Collections. Generic;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine. UI;
+using UnityEngine.UI;
 
 /// <summary>
 /// Drives one battle between two sides: index 0 is the player, index 1 the opponent. Fight

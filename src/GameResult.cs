@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement ;
+using UnityEngine.SceneManagement;
 /// <summary>
 /// End-of-match screen; once active, Update counts down from 12 seconds and then loads scene 1.
 /// </summary>
